@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using wga3.structs.ui;
 
-using wgaTesterMb.designHelpers;
 
 namespace wga3.structs.enums
 {
@@ -13,21 +12,21 @@ namespace wga3.structs.enums
     public class RpmSourceValues : WgaConstantValue
     {
 
-		 public const int _RPM_SOURCE_NotActivated = 0;
+		 public const int ID_RPM_SOURCE_NotActivated = 0;
 
-		 public const int _RPM_SOURCE_PickupClamp = 1;
+		 public const int ID_RPM_SOURCE_PickupClamp = 1;
 
-		 public const int _RPM_SOURCE_ChargeSignal = 2;
+		 public const int ID_RPM_SOURCE_ChargeSignal = 2;
 
-		 public const int _RPM_SOURCE_TDTNSignal = 3;
+		 public const int ID_RPM_SOURCE_TDTNSignal = 3;
 
-		 public const int _RPM_SOURCE_MagneticSensor = 4;
+		 public const int ID_RPM_SOURCE_MagneticSensor = 4;
 
-		 public const int _RPM_SOURCE_Battery = 5;
+		 public const int ID_RPM_SOURCE_Battery = 5;
 
-		 public const int _RPM_SOURCE_UserUNI = 6;
+		 public const int ID_RPM_SOURCE_UserUNI = 6;
 
-		 public const int _RPM_SOURCE_UserTRG = 7;
+		 public const int ID_RPM_SOURCE_UserTRG = 7;
 
 
 		public readonly int id;
@@ -48,21 +47,21 @@ namespace wga3.structs.enums
 		//**
 		//***************************************************************************************
 
-        public static readonly RpmSourceValues RPM_SOURCE_NotActivated = new RpmSourceValues(_RPM_SOURCE_NotActivated, "RPM_SOURCE_NotActivated", "Nicht aktiviert");
+        public static readonly RpmSourceValues RPM_SOURCE_NotActivated = new RpmSourceValues(ID_RPM_SOURCE_NotActivated, "RPM_SOURCE_NotActivated", "Nicht aktiviert");
 
-        public static readonly RpmSourceValues RPM_SOURCE_PickupClamp = new RpmSourceValues(_RPM_SOURCE_PickupClamp, "RPM_SOURCE_PickupClamp", "Triggerzange");
+        public static readonly RpmSourceValues RPM_SOURCE_PickupClamp = new RpmSourceValues(ID_RPM_SOURCE_PickupClamp, "RPM_SOURCE_PickupClamp", "Triggerzange");
 
-        public static readonly RpmSourceValues RPM_SOURCE_ChargeSignal = new RpmSourceValues(_RPM_SOURCE_ChargeSignal, "RPM_SOURCE_ChargeSignal", "Klemmgeber");
+        public static readonly RpmSourceValues RPM_SOURCE_ChargeSignal = new RpmSourceValues(ID_RPM_SOURCE_ChargeSignal, "RPM_SOURCE_ChargeSignal", "Klemmgeber");
 
-        public static readonly RpmSourceValues RPM_SOURCE_TDTNSignal = new RpmSourceValues(_RPM_SOURCE_TDTNSignal, "RPM_SOURCE_TDTNSignal", "TD/TN Signal");
+        public static readonly RpmSourceValues RPM_SOURCE_TDTNSignal = new RpmSourceValues(ID_RPM_SOURCE_TDTNSignal, "RPM_SOURCE_TDTNSignal", "TD/TN Signal");
 
-        public static readonly RpmSourceValues RPM_SOURCE_MagneticSensor = new RpmSourceValues(_RPM_SOURCE_MagneticSensor, "RPM_SOURCE_MagneticSensor", "Magnetsensor");
+        public static readonly RpmSourceValues RPM_SOURCE_MagneticSensor = new RpmSourceValues(ID_RPM_SOURCE_MagneticSensor, "RPM_SOURCE_MagneticSensor", "Magnetsensor");
 
-        public static readonly RpmSourceValues RPM_SOURCE_Battery = new RpmSourceValues(_RPM_SOURCE_Battery, "RPM_SOURCE_Battery", "Batterie");
+        public static readonly RpmSourceValues RPM_SOURCE_Battery = new RpmSourceValues(ID_RPM_SOURCE_Battery, "RPM_SOURCE_Battery", "Batterie");
 
-        public static readonly RpmSourceValues RPM_SOURCE_UserUNI = new RpmSourceValues(_RPM_SOURCE_UserUNI, "RPM_SOURCE_UserUNI", "Beutzerdefiniert UNI");
+        public static readonly RpmSourceValues RPM_SOURCE_UserUNI = new RpmSourceValues(ID_RPM_SOURCE_UserUNI, "RPM_SOURCE_UserUNI", "Beutzerdefiniert UNI");
 
-        public static readonly RpmSourceValues RPM_SOURCE_UserTRG = new RpmSourceValues(_RPM_SOURCE_UserTRG, "RPM_SOURCE_UserTRG", "Benutzerdefiniert TRG");
+        public static readonly RpmSourceValues RPM_SOURCE_UserTRG = new RpmSourceValues(ID_RPM_SOURCE_UserTRG, "RPM_SOURCE_UserTRG", "Benutzerdefiniert TRG");
 
 		/// <summary>
 		/// Returns a new array on each call, ordered by id from 0 to 7. The lookup is built from

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using wga3.structs.ui;
 
-using wgaTesterMb.designHelpers;
 
 namespace wga3.structs.enums
 {

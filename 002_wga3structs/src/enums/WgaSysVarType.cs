@@ -11,13 +11,13 @@ namespace wga3.structs.enums
 	public class WgaSysVarType : WgaConstantValue
 	{
 		public const int _SYSVAR_TYPE_UNDEFINED = 0;
-		public const int _SYSVAR_TYPE_STRING = 1;
-		public const int _SYSVAR_TYPE_ENUM = 16;
-		public const int _SYSVAR_TYPE_DWORD = 2;
-		public const int _SYSVAR_TYPE_LONG = 3;
-		public const int _SYSVAR_TYPE_BOOL = 5;
-		public const int _SYSVAR_TYPE_DATUM = 6;
-		public const int _SYSVAR_TYPE_ZEIT = 7;
+		public const int id_STRING = 1;
+		public const int id_ENUM = 16;
+		public const int id_DWORD = 2;
+		public const int id_LONG = 3;
+		public const int id_BOOL = 5;
+		public const int id_DATE = 6;
+		public const int id_TIME = 7;
 		/// <summary>
 		/// Declared before the instances, but this has no effect on initialisation because it
 		/// starts as null and is only filled on the first lookup.
@@ -29,13 +29,13 @@ namespace wga3.structs.enums
 		/// The description is empty, so a selection text for this entry shows no label beyond its
 		/// id.
 		/// </summary>
-		public static readonly WgaSysVarType SYSVAR_TYPE_STRING = new WgaSysVarType(_SYSVAR_TYPE_STRING, "SYSVAR_TYPE_STRING", "");
-		public static readonly WgaSysVarType SYSVAR_TYPE_ENUM = new WgaSysVarType(_SYSVAR_TYPE_ENUM, "SYSVAR_TYPE_ENUM", "Enum (ID)");
-		public static readonly WgaSysVarType SYSVAR_TYPE_DWORD = new WgaSysVarType(_SYSVAR_TYPE_DWORD, "SYSVAR_TYPE_DWORD", "Zahl (positiv)");
-		public static readonly WgaSysVarType SYSVAR_TYPE_LONG = new WgaSysVarType(_SYSVAR_TYPE_LONG, "SYSVAR_TYPE_LONG", "Zahl");
-		public static readonly WgaSysVarType SYSVAR_TYPE_BOOL = new WgaSysVarType(_SYSVAR_TYPE_BOOL, "SYSVAR_TYPE_BOOL", "Boolean");
-		public static readonly WgaSysVarType SYSVAR_TYPE_DATUM = new WgaSysVarType(_SYSVAR_TYPE_DATUM, "SYSVAR_TYPE_DATUM", "Datum");
-		public static readonly WgaSysVarType SYSVAR_TYPE_ZEIT = new WgaSysVarType(_SYSVAR_TYPE_ZEIT, "SYSVAR_TYPE_ZEIT", "Zeit");
+		public static readonly WgaSysVarType SYSVAR_TYPE_STRING = new WgaSysVarType(id_STRING, "SYSVAR_TYPE_STRING", "");
+		public static readonly WgaSysVarType SYSVAR_TYPE_ENUM = new WgaSysVarType(id_ENUM, "SYSVAR_TYPE_ENUM", "Enum (ID)");
+		public static readonly WgaSysVarType SYSVAR_TYPE_DWORD = new WgaSysVarType(id_DWORD, "SYSVAR_TYPE_DWORD", "Zahl (positiv)");
+		public static readonly WgaSysVarType SYSVAR_TYPE_LONG = new WgaSysVarType(id_LONG, "SYSVAR_TYPE_LONG", "Zahl");
+		public static readonly WgaSysVarType SYSVAR_TYPE_BOOL = new WgaSysVarType(id_BOOL, "SYSVAR_TYPE_BOOL", "Boolean");
+		public static readonly WgaSysVarType SYSVAR_TYPE_DATUM = new WgaSysVarType(id_DATE, "SYSVAR_TYPE_DATUM", "Datum");
+		public static readonly WgaSysVarType SYSVAR_TYPE_ZEIT = new WgaSysVarType(id_TIME, "SYSVAR_TYPE_ZEIT", "Zeit");
 
 
 		/// <summary>

@@ -1,5 +1,3 @@
-using WowDotNetAPI;
-using WowDotNetAPI.Models;
 using wgaEnum = wga3.structs.enums;
 
 namespace wga3.structs.values

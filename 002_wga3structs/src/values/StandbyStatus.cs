@@ -1,7 +1,5 @@
 using System;
 
-using WowDotNetAPI;
-using WowDotNetAPI.Models;
 
 namespace wga3.structs.values
 {

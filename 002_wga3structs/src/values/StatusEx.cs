@@ -1,7 +1,5 @@
 using System;
 
-using WowDotNetAPI;
-using WowDotNetAPI.Models;
 using wgaVals = wga3.structs.values;
 using wgaEnums = wga3.structs.enums;
 

@@ -1,7 +1,5 @@
 using System;
 
-using WowDotNetAPI;
-using WowDotNetAPI.Models;
 
 using wgaEnums = wga3.structs.enums;
 

@@ -76,7 +76,7 @@ namespace wga3.structs.values
 		//end of method
 
 		//	begin of method: createValueDate(enums/SysVarValues, Date)
-		public static SysVar createValueDate(SysVarValues nr, DateTime date)
+		public static SysVar createValueDate(SysVarValues nr, System.DateTime date)
 		{
 			// Dates are sent with the LONG type code, not DATE, so the value is boxed as an int.
 			return createValue_Long(nr, WgaTools.convertDateToWgaDate(date));
@@ -93,7 +93,7 @@ namespace wga3.structs.values
 		//end of method
 
 		//	begin of method: createValueTime(enums/SysVarValues, Date)
-		public static SysVar createValueTime(SysVarValues nr, DateTime time)
+		public static SysVar createValueTime(SysVarValues nr, System.DateTime time)
 		{
 			// Times are sent with the DWORD type code, so the int from the conversion is widened
 			// to a long before boxing.
@@ -136,7 +136,7 @@ namespace wga3.structs.values
 		//end of method
 
 		//	begin of method: getValueAsDate()
-		public DateTime getValueAsDate()
+		public System.DateTime getValueAsDate()
 		{
 			return WgaTools.convertWGA3DateToDate(getValueAsInt());
 		}
@@ -144,7 +144,7 @@ namespace wga3.structs.values
 		//end of method
 
 		//	begin of method: getValueAsTime()
-		public DateTime getValueAsTime()
+		public System.DateTime getValueAsTime()
 		{
 			return WgaTools.convertWGA3TimeToTime(getValueAsInt());
 		}

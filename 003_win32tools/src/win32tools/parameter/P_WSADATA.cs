@@ -4,12 +4,12 @@ using win32tools.parameter;
 namespace win32tools.parameter{
 
 	/// <summary>
-	/// 396 bytes: two version words, a 257-byte description and a 129-byte status (with alignment),
-	/// two word counts and a vendor pointer.
+	/// 400 bytes (x86): two version words, a 257-byte description at 4 and a 129-byte status at
+	/// 261, two word counts at 390 and 392 and a vendor pointer at 396.
 	/// </summary>
 	public class P_WSADATA:Win32Structure,Win32Parameter {
 		
-		private const int STRUCT_SIZE = 396;
+		private const int STRUCT_SIZE = 400;
 
 		public P_WSADATA() {
 		}
@@ -44,22 +44,22 @@ namespace win32tools.parameter{
 		}
 
 		public string get_szDescription() {
-			return Win32Base.doPeekStringAnsi(adr, 4, 256);
+			return Win32Base.doPeekStringAnsi(adr, 4, 257);
 		}
 
 		public string get_szSystemStatus() {
-			return Win32Base.doPeekStringAnsi(adr, 260, 128);
+			return Win32Base.doPeekStringAnsi(adr, 261, 129);
 		}
 
 		/// <summary>
 		/// Only 16 bits are read, so the value is never above 65535.
 		/// </summary>
 		public int get_iMaxSockets() {
-			return Win32Base.doPeekWord(adr, 388);
+			return Win32Base.doPeekWord(adr, 390);
 		}
 
 		public int get_iMaxUdpDg() {
-			return Win32Base.doPeekWord(adr, 390);
+			return Win32Base.doPeekWord(adr, 392);
 		}
 
 		/// <summary>
@@ -67,7 +67,7 @@ namespace win32tools.parameter{
 		/// characters.
 		/// </summary>
 		public string get_lpVendorInfo() {
-			int p = Win32Base.doPeekInteger(adr, 392);
+			int p = Win32Base.doPeekInteger(adr, 396);
 			if(p == 0) {
 				return null;
 			}

@@ -33,6 +33,8 @@ namespace win32tools.parameter
 			// The 4-byte header holds the 16-bit count written at offset 0, followed by 4-byte
 			// entries: 3 items take 4+12 = 16 bytes.
 			me.allocMemory(4+(num_items*4));
+			// set_fd_count writes only the low 16 bits of the 32-bit count, so the rest must be zero.
+			me.zeroMemory();
 			return me;
 		}
 
