@@ -20,7 +20,7 @@ namespace stubs
 
 		public static readonly object sync = new object();
 
-		public static readonly SimulatedWga3Box box = new SimulatedWga3Box();
+		public static SimulatedWga3Box box = new SimulatedWga3Box();
 
 		/// <summary>
 		/// Paired with this computer; bluetoothRemoveDevice clears it, an inquiry finds the box

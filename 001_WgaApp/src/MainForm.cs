@@ -274,7 +274,8 @@ namespace WgaApp {
                             messwerte.errCodes);
                         
                         //switch from main thread to subthread and unsafe/non-sync calls to safe/sync-calls
-                        Invoke(new MethodInvoker(() => startContinousMeasurement_inner2(messwerte)));
+                        // BeginInvoke: stopMeasurement may be waiting on the UI thread for this loop to end.
+                        BeginInvoke(new MethodInvoker(() => startContinousMeasurement_inner2(messwerte)));
                     }
                     //AND PAUSE SO THE MAIN-THREAD CAN DO STUFF....
                     Thread.Sleep(500);
@@ -287,11 +288,15 @@ namespace WgaApp {
         }
 
         /// <summary>
-        /// Runs on the UI thread through Invoke. Frozen data takes priority over live readings.
+        /// Runs on the UI thread through BeginInvoke and does nothing once the measurement has been
+        /// stopped. Frozen data takes priority over live readings.
         /// Live readings are shown only when the device flags them valid; otherwise every value
         /// shows "---" except the engine temperature, which is still shown when it is in range.
         /// </summary>
         protected void startContinousMeasurement_inner2(MeassuringValuesGas messwerte) {
+            if(continiousMeassurment_stopped) {
+                return;
+            }
             GlobalStatusDetails global_status_word = new GlobalStatusDetails(messwerte.globalStatus);
 
             MeassuringStatusDetails meass_status_word = new MeassuringStatusDetails(messwerte.messStatus);
@@ -423,6 +428,7 @@ namespace WgaApp {
         protected void stopMeasurement() {
             try {
                 button_start_stop.Text = localiser.getTranslation("str_start");
+                button_start_stop.Enabled = startConfigIsValid();
                 button_bluetooth.Enabled = true;
                 disableFunctionButtons();
                 edit_status.Text = localiser.getTranslation("msg_stopping_measurement");
@@ -466,6 +472,7 @@ namespace WgaApp {
             PrintDocument pd = new PrintDocument();
             PrintDialog printdlg = new PrintDialog();
             printdlg.AllowSomePages = false;
+            printdlg.Document = pd;
             if(DialogResult.OK==printdlg.ShowDialog()) {
                 pd.PrintPage += new PrintPageEventHandler(pd_PrintPage);
                 pd.Print();
@@ -558,8 +565,13 @@ namespace WgaApp {
         /// </summary>
         protected bool performNullCal() {
             ZeroCalStatus zcs = wga3.zeroCalControl(ZeroCalCtrlValues.ZEROCAL_CTRL_START);
+            enableCancelButton();
             while(true) {
                 Thread.Sleep((int)(1000.0/3.0));
+                if(cancel_detected) {
+                    cancel_detected = false;
+                    wga3.zeroCalControl(ZeroCalCtrlValues.ZEROCAL_CTRL_STOP);
+                }
                 zcs = wga3.zeroCalControl(ZeroCalCtrlValues.ZEROCAL_CTRL_GET_STATUS);
                 ZeroCalStatusDetails det = new ZeroCalStatusDetails(zcs.zerocalStatus);
                 if(det.ZEROCAL_STATUS_OK) {
@@ -573,6 +585,7 @@ namespace WgaApp {
                 } else if(det.ZEROCAL_STATUS_NOK) {
                     edit_status.Text = localiser.getTranslation("str_nullcal") + " - " + localiser.getTranslation("str_nullerror1");
                     wga3.zeroCalControl(ZeroCalCtrlValues.ZEROCAL_CTRL_STOP);
+                    DisableCancelButton();
                     //wait for user to confirm
                     waitForUserConfirmation();
                     stopMeasurement();
@@ -590,8 +603,13 @@ namespace WgaApp {
         /// </summary>
         protected bool performHCCal() {
             HcRestStatus zcs = wga3.hcRestControl(HcRestCtrlValues.HCREST_CTRL_START);
+            enableCancelButton();
             while(true) {
                 Thread.Sleep((int)(1000.0/3.0));
+                if(cancel_detected) {
+                    cancel_detected = false;
+                    wga3.hcRestControl(HcRestCtrlValues.HCREST_CTRL_STOP);
+                }
                 zcs = wga3.hcRestControl(HcRestCtrlValues.HCREST_CTRL_GET_STATUS);
                 HcRestStatusDetails det = new HcRestStatusDetails(zcs.hcrestStatus);
                 if(det.HCREST_STATUS_OK) {
@@ -605,6 +623,7 @@ namespace WgaApp {
                 } else if(det.HCREST_STATUS_NOK) {
                     edit_status.Text = localiser.getTranslation("str_hctest") + " - " + localiser.getTranslation("str_hcerror");
                     wga3.hcRestControl(HcRestCtrlValues.HCREST_CTRL_STOP);
+                    DisableCancelButton();
                     //wait for user to confirm
                     waitForUserConfirmation();
                     stopMeasurement();
@@ -703,7 +722,8 @@ namespace WgaApp {
         }
         
         /// <summary>
-        /// Blocks the calling thread, checking every 5 ms, until button_next is clicked. It must
+        /// Blocks the calling thread, checking every 5 ms, until button_next (or, while a test runs,
+        /// button_cancel) is clicked. It must
         /// run on a worker thread; on the UI thread the click could never be processed. The handler
         /// is removed afterwards so repeated waits do not stack handlers.
         /// </summary>
@@ -712,7 +732,7 @@ namespace WgaApp {
             userConfirmation = false;
             button_next.Click += waitForUserConfirmation_inner;
             MultiThreadedControlTools.setVisible(button_next, true);
-            while(!userConfirmation) {
+            while(!userConfirmation && !cancel_detected) {
                 Thread.Sleep(5);
             }
             MultiThreadedControlTools.setVisible(button_next, false);
@@ -863,6 +883,7 @@ namespace WgaApp {
             } catch(Exception e) {
                 Console.WriteLine(e);
             }
+            DisableCancelButton();
             continiousMeassurment_invalidate = false;
             //switch from main thread to subthread and unsafe/non-sync calls to safe/sync-calls
             MultiThreadedControlTools.setEnabled(button_start_stop, true);
@@ -891,6 +912,7 @@ namespace WgaApp {
             } catch(Exception e) {
                 Console.WriteLine(e);
             }
+            DisableCancelButton();
             continiousMeassurment_invalidate = false;
             //switch from main thread to subthread and unsafe/non-sync calls to safe/sync-calls
             MultiThreadedControlTools.setEnabled(button_start_stop, true);
@@ -920,8 +942,13 @@ namespace WgaApp {
                 Thread.Sleep(1000);
                 clearAllValues();
                 LeaktestStatus ls = wga3.leaktestControl(LeaktestCtrlValues.LEAKTEST_CTRL_START);
+                enableCancelButton();
                 while(true) {
                     Thread.Sleep((int)(1000.0/3.0));
+                    if(cancel_detected) {
+                        cancel_detected = false;
+                        wga3.leaktestControl(LeaktestCtrlValues.LEAKTEST_CTRL_STOP);
+                    }
                     ls = wga3.leaktestControl(LeaktestCtrlValues.LEAKTEST_CTRL_GET_STATUS);
                     LeaktestStatusDetails det = new LeaktestStatusDetails(ls.leaktestStatus);
                     if(det.LEAKTEST_STATUS_ENDED) {
@@ -963,6 +990,7 @@ namespace WgaApp {
             } catch(Exception e) {
                 Console.WriteLine(e);
             }
+            DisableCancelButton();
             continiousMeassurment_invalidate = false;
             //switch from main thread to subthread and unsafe/non-sync calls to safe/sync-calls
             enableFunctionButtons();
@@ -1010,6 +1038,10 @@ namespace WgaApp {
             }
             WGA3ApplicationMessages waa = new WGA3ApplicationMessages(messages, localiser);
             waa.Show();
+        }
+
+        private void Button_cancelClick(object sender, EventArgs e) {
+            cancel_detected = true;
         }
 
         private void Button_exitClick(object sender, EventArgs e) {
@@ -1651,6 +1683,7 @@ namespace WgaApp {
             this.button_cancel.Text = "str_cancel";
             this.button_cancel.UseVisualStyleBackColor = true;
             this.button_cancel.Visible = false;
+            this.button_cancel.Click += new EventHandler(this.Button_cancelClick);
             // 
             // button_next
             // 

@@ -26,7 +26,7 @@ namespace WgaApp.ui
         private readonly int lang;
 
         /// <summary>
-        /// Only stores the language index and creates empty tables. No texts are registered here.
+        /// Stores the language index and registers the texts.
         /// </summary>
         public MessageLocaliser(int lang)
         {
@@ -34,6 +34,7 @@ namespace WgaApp.ui
             name = new Dictionary<int, string[]>();
             expl = new Dictionary<int, string[]>();
             reme = new Dictionary<int, string[]>();
+            init();
         }
 
         /// <summary>
@@ -145,7 +146,7 @@ namespace WgaApp.ui
             string[] remedie15 = { "", "Tauschen Sie den O2-Sensor aus:<br>- Handbuch beachten !<br>- Die komplette Station herunterfahren und am Hauptschalter ausschalten.<br>- Die Schraube lösen.<br>- Das Kabel abziehen.<br>- Tauschen Sie den O2-Sensor aus.<br>- Das Kabel anstecken.<br>- Die Schraube festdrehen.<br>- Die komplette Station wieder anschalten / hochfahren.<br>- Ein Lecktest muss durchgeführt und erfolgreich bestanden werden.<br>&nbsp;&nbsp;Im Wartungsbereich Otto kann der Lecktest manuell durchgeführt werden.<br>- Der Sauerstoffsensor benötigt nach dem Auspacken bis zu 4 Stunden, um die benötigten Spannungswerte zu liefern. " };
             add(key15, name15, expl15, remedie15);
 
-            const int key16 = 600;
+            const int key16 = 195;
             string[] name16 = { "", "ERR_MB_LECK_ABLAUF" };
             string[] expl16 = { "", "Lecktest : Fehler" };
             string[] remedie16 = { "", "Ein Lecktest muss durchgeführt und erfolgreich bestanden werden.<br>Im Wartungsbereich Otto kann der Lecktest manuell durchgeführt werden. " };
@@ -175,7 +176,7 @@ namespace WgaApp.ui
             string[] remedie20 = { "", "Kleine Wartung" };
             add(key20, name20, expl20, remedie20);
 
-            const int key21 = 541;
+            const int key21 = 602;
             string[] name21 = { "", "Prüfgas-Justierung bald erforderlich / Große Wartung" };
             string[] expl21 = { "", "Prüfgas-Justierung bald erforderlich / Große Wartung" };
             string[] remedie21 = { "", "Führen Sie eine Kalibrierung durch" };
