@@ -23,14 +23,35 @@ namespace stubs
 		public static SimulatedWga3Box box = new SimulatedWga3Box();
 
 		/// <summary>
-		/// Paired with this computer; bluetoothRemoveDevice clears it, an inquiry finds the box
-		/// again and pairs it.
+		/// Paired with this computer; bluetoothRemoveDevice clears it, a connection pairs the box
+		/// again.
 		/// </summary>
 		public static bool remembered = true;
 		public static bool authenticated = true;
 		public static int openConnections = 0;
 		public static DateTime lastSeen = DateTime.Now;
 		public static DateTime lastUsed = DateTime.Now;
+
+		/// <summary>
+		/// Handles of radios and searches handed out and not yet closed.
+		/// </summary>
+		public static readonly System.Collections.Generic.HashSet<uint> openHandles = new System.Collections.Generic.HashSet<uint>();
+		private static uint nextHandle = 0x1000;
+
+		public static uint openHandle()
+		{
+			lock (sync) {
+				openHandles.Add(++nextHandle);
+				return nextHandle;
+			}
+		}
+
+		public static bool closeHandle(uint handle)
+		{
+			lock (sync) {
+				return openHandles.Remove(handle);
+			}
+		}
 
 		public static bool isBoxAddress(string mac)
 		{

@@ -117,6 +117,7 @@ namespace win32tools.dlls
 
     /// <summary>
     /// Only the simulated box is in range; any other address times out as an absent device does.
+    /// Connecting pairs the box.
     /// </summary>
     public  LONG connect(DWORD s, P_SOCKADDR_BTH name, LONG namelen) {
       lock (SimulatedBluetoothRadio.sync) {
@@ -131,6 +132,8 @@ namespace win32tools.dlls
           return result(-1, WSAETIMEDOUT);
         }
         sock.connected=true;
+        SimulatedBluetoothRadio.remembered=true;
+        SimulatedBluetoothRadio.authenticated=true;
         SimulatedBluetoothRadio.openConnections++;
         SimulatedBluetoothRadio.lastUsed=DateTime.Now;
         return result(0, 0);

@@ -39,5 +39,56 @@ namespace WgaTests
             driver.closeComPort();
             Assert.False(driver.isOpen());
         }
+
+        private static int openError(string mac)
+        {
+            BluetoothSerialPortProvider port = new BluetoothSerialPortProvider(mac, "WGA3");
+            SerialCommunicationDriver driver = port.getDriver();
+            SerialCommunicationException e = Assert.Throws<SerialCommunicationException>(() => driver.openComPort(port, 1000));
+            Assert.False(driver.isOpen());
+            return e.getID();
+        }
+
+        [Fact]
+        public void OpenFailsForMalformedOrAbsentAddress()
+        {
+            Assert.Equal(SerialCommunicationException.ERR_INVALID_PARAMETER, openError("00:12:f3:30:6a:51"));
+            Assert.Equal(SerialCommunicationException.ERR_INVALID_PARAMETER, openError("0012f3306a5x"));
+            Assert.Equal(SerialCommunicationException.ERR_OPENING_COM_PORT, openError("001122334455"));
+            Assert.Equal(0, stubs.SimulatedBluetoothRadio.openConnections);
+        }
+
+        [Fact]
+        public void ReadTimesOutWithWhatArrived()
+        {
+            BluetoothSerialPortProvider port = new BluetoothSerialPortProvider(BOX, "WGA3");
+            SerialCommunicationDriver driver = port.getDriver();
+            driver.openComPort(port, 1000);
+            try {
+                Assert.False(driver.available(100));
+                Assert.Equal(-1, driver.read(100));
+                DateTime start = DateTime.Now;
+                Assert.Empty(driver.read(4, 300));
+                Assert.True((DateTime.Now - start).TotalMilliseconds >= 290);
+                driver.write(GET_GAS_VALUES, 2000);
+                byte[] all = driver.read(1000, 300);
+                Assert.Equal(all[2] * 256 + all[3] + 5, all.Length);
+            } finally {
+                driver.closeComPort();
+            }
+            Assert.Equal(SerialCommunicationException.ERR_INVALID_STATE,
+                Assert.Throws<SerialCommunicationException>(() => driver.read(4, 100)).getID());
+        }
+
+        /// <summary>
+        /// Job 31: a Winsock error code turns into its system text through the Kernel32 binding.
+        /// </summary>
+        [Fact]
+        public void WinExceptionTellsTheSystemText()
+        {
+            Assert.Equal("WinException when calling 'connect', Win32 ErrorCode 10060: A connection attempt failed because the connected party did not properly respond after a period of time.",
+                new win32tools.WinException("connect", 10060).getMessage());
+            Assert.Equal("WinException when calling 'connect', Win32 ErrorCode 4711", new win32tools.WinException("connect", 4711).getMessage());
+        }
     }
 }

@@ -242,9 +242,9 @@ namespace basic.communication
 
 
                         if (delete_remembered_macs != null) {
-                            // The Contains check is case-sensitive, so the listed MACs must use
-                            // the same case as getValueAsString.
-                            if (delete_remembered_macs.Contains(mac)) {
+                            // The listed MACs are lower case (BluetoothDeviceAvailabilityItem),
+                            // getValueAsString is upper case.
+                            if (delete_remembered_macs.Contains(mac.ToLower())) {
                                 log.info(LogLevel.User, "addBluetoothDevices", "Removing Remembered Device at " + mac);
                                 // The device is unpaired but still added to result below.
                                 DWORD resultcode = this.bthProps.bluetoothRemoveDevice(param_info.get_address());
