@@ -39,9 +39,9 @@ namespace wga3.structs.activation {
 			rem[remaining] = (byte) 0x80;
 
 			int endPos;
-			// The 0x80 byte plus the 8-byte length field need 9 bytes. With 55 or more tail bytes
+			// The 0x80 byte plus the 8-byte length field need 9 bytes. With 56 or more tail bytes
 			// they do not fit in one 64-byte block, so a second block is used.
-			if (remaining < 55) {
+			if (remaining < 56) {
 				segments = 1;
 				endPos = 56;
 			} else {

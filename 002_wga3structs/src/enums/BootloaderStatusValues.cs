@@ -74,7 +74,7 @@ namespace wga3.structs.enums {
 		}
 		
 		/// <summary>
-		/// Throws KeyNotFoundException for any id not in values(), including combined bit patterns.
+		/// Returns null for any id not in values(), including combined bit patterns.
 		/// Two entries with the same id would make Add throw.
 		/// </summary>
 		public static BootloaderStatusValues getItemForId(int id) {
@@ -84,7 +84,7 @@ namespace wga3.structs.enums {
 					lookup.Add(e.id, e);
 				}
 			}
-			return lookup[id];
+			return lookup.ContainsKey(id) ? lookup[id] : null;
 		}
 	}
 }

@@ -50,7 +50,7 @@ namespace wga3.structs.enums {
 
 		
 		/// <summary>
-		/// Throws KeyNotFoundException for codes other than 0, 1 and 2. The table is built on first
+		/// Returns null for codes other than 0, 1 and 2. The table is built on first
 		/// use.
 		/// </summary>
 		public static FreezeCtrlValues getItemForId(int id) {
@@ -60,7 +60,7 @@ namespace wga3.structs.enums {
 					lookup.Add(e.id, e);
 				}
 			}
-			return lookup[id];
+			return lookup.ContainsKey(id) ? lookup[id] : null;
 		}
 	}
 }

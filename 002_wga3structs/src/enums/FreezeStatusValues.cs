@@ -59,8 +59,8 @@ namespace wga3.structs.enums {
 		}
 		
 		/// <summary>
-		/// Only single defined flags or 0 resolve. A combined status like 0x1000001 throws
-		/// KeyNotFoundException.
+		/// Only single defined flags or 0 resolve. A combined status like 0x1000001 gives
+		/// null.
 		/// </summary>
 		public static FreezeStatusValues getItemForId(int id) {
 			if (lookup == null) {
@@ -69,7 +69,7 @@ namespace wga3.structs.enums {
 					lookup.Add(e.id, e);
 				}
 			}
-			return lookup[id];
+			return lookup.ContainsKey(id) ? lookup[id] : null;
 		}
 	}
 }

@@ -53,7 +53,7 @@ namespace wga3.structs.enums {
 
 		
 		/// <summary>
-		/// Throws KeyNotFoundException for codes that are not listed, for example 0 or 1. The table
+		/// Returns null for codes that are not listed, for example 0 or 1. The table
 		/// is built lazily without locking.
 		/// </summary>
 		public static FuelTypeValues getItemForId(int id) {
@@ -63,7 +63,7 @@ namespace wga3.structs.enums {
 					lookup.Add(e.id, e);
 				}
 			}
-			return lookup[id];
+			return lookup.ContainsKey(id) ? lookup[id] : null;
 		}
 	}
 }

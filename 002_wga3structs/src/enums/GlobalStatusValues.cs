@@ -197,9 +197,9 @@ namespace wga3.structs.enums
           lookup.Add(item.id, item);
       }
       // Only exact single-constant ids are keys. A combined status word such as 17 is not one, so
-      // the indexer throws a KeyNotFoundException. Test such words bit by bit with isBitSet
+      // the result is null. Test such words bit by bit with isBitSet
       // instead.
-      return lookup[id];
+      return lookup.ContainsKey(id) ? lookup[id] : null;
     }
     
   }

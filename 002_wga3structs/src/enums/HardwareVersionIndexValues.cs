@@ -113,8 +113,8 @@ namespace wga3.structs.enums
         foreach(HardwareVersionIndexValues item in HardwareVersionIndexValues.values())
           lookup.Add(item.id, item);
       }
-      // An index outside 1 to 5, including 0, is not a key and throws a KeyNotFoundException.
-      return lookup[id];
+      // An index outside 1 to 5, including 0, is not a key and gives null.
+      return lookup.ContainsKey(id) ? lookup[id] : null;
     }
     
   }

@@ -98,8 +98,8 @@ namespace wga3.structs.enums
         foreach(HcRestCtrlValues item in HcRestCtrlValues.values())
           lookup.Add(item.id, item);
       }
-      // Any code other than 0, 1 or 2 throws a KeyNotFoundException.
-      return lookup[id];
+      // Any code other than 0, 1 or 2 gives null.
+      return lookup.ContainsKey(id) ? lookup[id] : null;
     }
     
   }

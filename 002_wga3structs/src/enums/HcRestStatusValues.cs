@@ -142,9 +142,9 @@ namespace wga3.structs.enums
         foreach(HcRestStatusValues item in HcRestStatusValues.values())
           lookup.Add(item.id, item);
       }
-      // Only single-flag ids are keys, so a combined word such as 5 (1 + 4) throws a
-      // KeyNotFoundException.
-      return lookup[id];
+      // Only single-flag ids are keys, so a combined word such as 5 (1 + 4) gives
+      // null.
+      return lookup.ContainsKey(id) ? lookup[id] : null;
     }
     
   }

@@ -101,8 +101,8 @@ namespace wga3.structs.enums
         foreach(LanguageValues item in LanguageValues.values())
           lookup.Add(item.id, item);
       }
-      // Any id other than 0 or 1 throws a KeyNotFoundException.
-      return lookup[id];
+      // Any id other than 0 or 1 gives null.
+      return lookup.ContainsKey(id) ? lookup[id] : null;
     }
     
   }

@@ -108,8 +108,8 @@ namespace wga3.structs.enums
         foreach(LeaktestCtrlValues item in LeaktestCtrlValues.values())
           lookup.Add(item.id, item);
       }
-      // Ids other than 0, 1, 2 and 4, such as 3, throw a KeyNotFoundException.
-      return lookup[id];
+      // Ids other than 0, 1, 2 and 4, such as 3, give null.
+      return lookup.ContainsKey(id) ? lookup[id] : null;
     }
     
   }

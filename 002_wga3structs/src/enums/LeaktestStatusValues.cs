@@ -158,9 +158,9 @@ namespace wga3.structs.enums
         foreach(LeaktestStatusValues item in LeaktestStatusValues.values())
           lookup.Add(item.id, item);
       }
-      // Combined words such as 17 are not keys and throw a KeyNotFoundException, so test them with
+      // Combined words such as 17 are not keys and give null, so test them with
       // isBitSet on single flags.
-      return lookup[id];
+      return lookup.ContainsKey(id) ? lookup[id] : null;
     }
     
   }

@@ -248,7 +248,7 @@ namespace wga3.structs.enums
 
         /// <summary>
         /// The id must match one defined value exactly. A combined status word such as 0x00000005
-        /// is not a key and throws KeyNotFoundException, so combined words must be split with
+        /// is not a key and gives null, so combined words must be split with
         /// isBitSet instead.
         /// </summary>
         public static MeassuringStatusValues getItemForId(int id)
@@ -264,9 +264,8 @@ namespace wga3.structs.enums
                 }
             }
 
-            // The indexer throws KeyNotFoundException for an undefined id rather than returning
-            // null.
-            return lookup[id];
+            // An undefined id gives null.
+            return lookup.ContainsKey(id) ? lookup[id] : null;
         }
 
         #endregion //value mapping

@@ -557,8 +557,7 @@ namespace wga3.structs.enums
 
         #region value mapping
         /// <summary>
-        /// An unknown code, such as one a newer device reports, throws KeyNotFoundException.
-        /// Callers that need a fallback must catch it.
+        /// An unknown code, such as one a newer device reports, gives null.
         /// </summary>
         public static PCCommErrorValues getItemForId(int id)
         {
@@ -574,7 +573,7 @@ namespace wga3.structs.enums
             }
 
             // Code 0 resolves to the no-error entry, so a successful reply still yields an object.
-            return lookup[id];
+            return lookup.ContainsKey(id) ? lookup[id] : null;
         }
 
         #endregion //value mapping

@@ -121,8 +121,8 @@ namespace wga3.structs.enums
                 }
             }
 
-            // Any id other than 0, 1 or 2 throws KeyNotFoundException.
-            return lookup[id];
+            // Any id other than 0, 1 or 2 gives null.
+            return lookup.ContainsKey(id) ? lookup[id] : null;
         }
 
         #endregion //value mapping

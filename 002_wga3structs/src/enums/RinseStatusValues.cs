@@ -190,7 +190,7 @@ namespace wga3.structs.enums
 
         /// <summary>
         /// Looks up a single value by exact id. A combined word such as 5 is not a key, so it
-        /// throws KeyNotFoundException.
+        /// gives null.
         /// </summary>
         public static RinseStatusValues getItemForId(int id)
         {
@@ -204,7 +204,7 @@ namespace wga3.structs.enums
                     RinseStatusValues.lookup.Add(item.id, item);
                 }
             }
-            return RinseStatusValues.lookup[id];
+            return RinseStatusValues.lookup.ContainsKey(id) ? RinseStatusValues.lookup[id] : null;
         }
 
     }

@@ -106,7 +106,7 @@ namespace wga3.structs.enums
 		private static Dictionary<int, RpmCouplingValues> lookup = null;
 
         /// <summary>
-        /// An id other than 0 or 1 throws KeyNotFoundException from the dictionary indexer.
+        /// An id other than 0 or 1 gives null.
         /// </summary>
         public static RpmCouplingValues getItemForId(int id)
         {
@@ -119,7 +119,7 @@ namespace wga3.structs.enums
                     RpmCouplingValues.lookup.Add(item.id, item);
                 }
             }
-            return RpmCouplingValues.lookup[id];
+            return RpmCouplingValues.lookup.ContainsKey(id) ? RpmCouplingValues.lookup[id] : null;
         }
 
     }

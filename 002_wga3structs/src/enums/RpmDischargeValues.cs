@@ -100,7 +100,7 @@ namespace wga3.structs.enums
 		private static Dictionary<int, RpmDischargeValues> lookup = null;
 
         /// <summary>
-        /// Only ids 0 and 1 exist. Any other id throws KeyNotFoundException.
+        /// Only ids 0 and 1 exist. Any other id gives null.
         /// </summary>
         public static RpmDischargeValues getItemForId(int id)
         {
@@ -113,7 +113,7 @@ namespace wga3.structs.enums
                     RpmDischargeValues.lookup.Add(item.id, item);
                 }
             }
-            return RpmDischargeValues.lookup[id];
+            return RpmDischargeValues.lookup.ContainsKey(id) ? RpmDischargeValues.lookup[id] : null;
         }
 
     }

@@ -99,7 +99,7 @@ namespace wga3.structs.enums
 		private static Dictionary<int, RpmFilterValues> lookup = null;
 
         /// <summary>
-        /// Ids 0 (off) and 1 (on) are the only keys. Others throw KeyNotFoundException.
+        /// Ids 0 (off) and 1 (on) are the only keys. Others give null.
         /// </summary>
         public static RpmFilterValues getItemForId(int id)
         {
@@ -112,7 +112,7 @@ namespace wga3.structs.enums
                     RpmFilterValues.lookup.Add(item.id, item);
                 }
             }
-            return RpmFilterValues.lookup[id];
+            return RpmFilterValues.lookup.ContainsKey(id) ? RpmFilterValues.lookup[id] : null;
         }
 
     }

@@ -165,7 +165,7 @@ namespace wga3.structs.enums
 		private static Dictionary<int, RpmRangeValues> lookup = null;
 
         /// <summary>
-        /// Only the eight listed ids are keys. For example, 8 or 12 throws KeyNotFoundException.
+        /// Only the eight listed ids are keys. For example, 8 or 12 gives null.
         /// </summary>
         public static RpmRangeValues getItemForId(int id)
         {
@@ -178,7 +178,7 @@ namespace wga3.structs.enums
                     RpmRangeValues.lookup.Add(item.id, item);
                 }
             }
-            return RpmRangeValues.lookup[id];
+            return RpmRangeValues.lookup.ContainsKey(id) ? RpmRangeValues.lookup[id] : null;
         }
 
     }

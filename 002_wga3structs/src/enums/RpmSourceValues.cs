@@ -137,8 +137,7 @@ namespace wga3.structs.enums
 		private static Dictionary<int, RpmSourceValues> lookup = null;
 
         /// <summary>
-        /// Valid ids are 0 to 7. Anything else throws KeyNotFoundException from the dictionary
-        /// indexer.
+        /// Valid ids are 0 to 7. Anything else gives null.
         /// </summary>
         public static RpmSourceValues getItemForId(int id)
         {
@@ -151,7 +150,7 @@ namespace wga3.structs.enums
                     RpmSourceValues.lookup.Add(item.id, item);
                 }
             }
-            return RpmSourceValues.lookup[id];
+            return RpmSourceValues.lookup.ContainsKey(id) ? RpmSourceValues.lookup[id] : null;
         }
 
     }

@@ -100,7 +100,7 @@ namespace wga3.structs.enums
 		private static Dictionary<int, RpmStrokeValues> lookup = null;
 
         /// <summary>
-        /// There is no id 0, so getItemForId(0) throws KeyNotFoundException, as does any id other
+        /// There is no id 0, so getItemForId(0) returns null, as does any id other
         /// than 1 or 2.
         /// </summary>
         public static RpmStrokeValues getItemForId(int id)
@@ -114,7 +114,7 @@ namespace wga3.structs.enums
                     RpmStrokeValues.lookup.Add(item.id, item);
                 }
             }
-            return RpmStrokeValues.lookup[id];
+            return RpmStrokeValues.lookup.ContainsKey(id) ? RpmStrokeValues.lookup[id] : null;
         }
 
     }

@@ -106,7 +106,7 @@ namespace wga3.structs.enums
 		private static Dictionary<int, RpmTempCtrlValues> lookup = null;
 
         /// <summary>
-        /// Only ids 0, 1 and 2 are keys. Other ids throw KeyNotFoundException.
+        /// Only ids 0, 1 and 2 are keys. Other ids give null.
         /// </summary>
         public static RpmTempCtrlValues getItemForId(int id)
         {
@@ -119,7 +119,7 @@ namespace wga3.structs.enums
                     RpmTempCtrlValues.lookup.Add(item.id, item);
                 }
             }
-            return RpmTempCtrlValues.lookup[id];
+            return RpmTempCtrlValues.lookup.ContainsKey(id) ? RpmTempCtrlValues.lookup[id] : null;
         }
 
     }

@@ -134,8 +134,8 @@ namespace wga3.structs.enums
 		private static Dictionary<int, RpmTempStatusValues> lookup = null;
 
         /// <summary>
-        /// Looks up by exact id only. A word with several bits set, such as 0x01000001, throws
-        /// KeyNotFoundException.
+        /// Looks up by exact id only. A word with several bits set, such as 0x01000001, gives
+        /// null.
         /// </summary>
         public static RpmTempStatusValues getItemForId(int id)
         {
@@ -148,7 +148,7 @@ namespace wga3.structs.enums
                     RpmTempStatusValues.lookup.Add(item.id, item);
                 }
             }
-            return RpmTempStatusValues.lookup[id];
+            return RpmTempStatusValues.lookup.ContainsKey(id) ? RpmTempStatusValues.lookup[id] : null;
         }
 
     }

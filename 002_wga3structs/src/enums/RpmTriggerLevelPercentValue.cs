@@ -166,8 +166,8 @@ namespace wga3.structs.enums
 		private static Dictionary<int, RpmTriggerLevelPercentValue> lookup = null;
 
         /// <summary>
-        /// Valid ids are 0 to 7. Any other id, such as a raw percentage like 50, throws
-        /// KeyNotFoundException.
+        /// Valid ids are 0 to 7. Any other id, such as a raw percentage like 50, gives
+        /// null.
         /// </summary>
         public static RpmTriggerLevelPercentValue getItemForId(int id)
         {
@@ -180,7 +180,7 @@ namespace wga3.structs.enums
                     RpmTriggerLevelPercentValue.lookup.Add(item.id, item);
                 }
             }
-            return RpmTriggerLevelPercentValue.lookup[id];
+            return RpmTriggerLevelPercentValue.lookup.ContainsKey(id) ? RpmTriggerLevelPercentValue.lookup[id] : null;
         }
 
     }

@@ -167,8 +167,7 @@ namespace wga3.structs.enums
 
         /// <summary>
         /// Builds the id map on the first call and reuses it afterwards. An id with no matching
-        /// entry makes the dictionary indexer throw KeyNotFoundException, so nothing null is ever
-        /// returned. Two entries with the same id would make Add throw while the map is being
+        /// entry gives null. Two entries with the same id would make Add throw while the map is being
         /// built.
         /// </summary>
         public static RpmTriggerLevelVoltageValue getItemForId(int id)
@@ -189,7 +188,7 @@ namespace wga3.structs.enums
                 }
             }
 
-            return RpmTriggerLevelVoltageValue.lookup[id];
+            return RpmTriggerLevelVoltageValue.lookup.ContainsKey(id) ? RpmTriggerLevelVoltageValue.lookup[id] : null;
         }
     }
 }

@@ -96,8 +96,8 @@ namespace wga3.structs.enums
         }
 
         /// <summary>
-        /// Builds the id map on first use. Asking for an id outside 1 to 4, including 0, throws
-        /// KeyNotFoundException rather than returning null.
+        /// Builds the id map on first use. Asking for an id outside 1 to 4, including 0, returns
+        /// null.
         /// </summary>
         public static SoftwareVersionIndexValues getItemForId(int id)
         {
@@ -115,7 +115,7 @@ namespace wga3.structs.enums
                 }
             }
 
-            return SoftwareVersionIndexValues.lookup[id];
+            return SoftwareVersionIndexValues.lookup.ContainsKey(id) ? SoftwareVersionIndexValues.lookup[id] : null;
         }
     }
 }

@@ -5,7 +5,7 @@ namespace wga3.structs.enums
 {
     /// <summary>
     /// Gas calibration control commands. The ids are 0, 1, 2 and 4, so 3 is not a valid command,
-    /// and getItemForId(3) throws.
+    /// and getItemForId(3) returns null.
     /// </summary>
     public class SpanCalCtrlValues : WgaConstantValue
     {
@@ -96,8 +96,8 @@ namespace wga3.structs.enums
         }
 
         /// <summary>
-        /// Lazily builds the id map. An unknown id, such as 3, throws KeyNotFoundException. A
-        /// combination of ids, such as 1 | 2, is not an entry in the map, so it throws as well.
+        /// Lazily builds the id map. An unknown id, such as 3, gives null. A
+        /// combination of ids, such as 1 | 2, is not an entry in the map, so it gives null as well.
         /// </summary>
         public static SpanCalCtrlValues getItemForId(int id)
         {
@@ -115,7 +115,7 @@ namespace wga3.structs.enums
                 }
             }
 
-            return SpanCalCtrlValues.lookup[id];
+            return SpanCalCtrlValues.lookup.ContainsKey(id) ? SpanCalCtrlValues.lookup[id] : null;
         }
     }
 }

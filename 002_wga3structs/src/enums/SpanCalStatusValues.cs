@@ -238,7 +238,7 @@ namespace wga3.structs.enums
 
         /// <summary>
         /// Maps only an exact single flag value, or 0. A combined status word such as 4 | 32 = 36
-        /// is not a key, so it throws KeyNotFoundException. Split a word into its flags with
+        /// is not a key, so it gives null. Split a word into its flags with
         /// isBitSet over values().
         /// </summary>
         public static SpanCalStatusValues getItemForId(int id)
@@ -257,7 +257,7 @@ namespace wga3.structs.enums
                 }
             }
 
-            return SpanCalStatusValues.lookup[id];
+            return SpanCalStatusValues.lookup.ContainsKey(id) ? SpanCalStatusValues.lookup[id] : null;
         }
     }
 }

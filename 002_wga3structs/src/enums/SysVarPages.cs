@@ -213,8 +213,8 @@ namespace wga3.structs.enums
 
         /// <summary>
         /// Maps a stored number back to its page instance. Only ids present in values() resolve.
-        /// Any other number, such as 3 or 10, makes the dictionary indexer throw
-        /// KeyNotFoundException instead of returning null.
+        /// Any other number, such as 3 or 10, gives
+        /// null.
         /// </summary>
         public static SysVarPages getItemForId( int id )
         {
@@ -231,8 +231,8 @@ namespace wga3.structs.enums
                 }
             }
 
-            // Example: id 15 returns PAGE_SYSVAR_S0015_Drehzahl_Quelle, and id 0 throws.
-            return lookup[ id ];
+            // Example: id 15 returns PAGE_SYSVAR_S0015_Drehzahl_Quelle, and id 0 gives null.
+            return lookup.ContainsKey( id ) ? lookup[ id ] : null;
         }
     }
 }

@@ -235,7 +235,7 @@ namespace wga3.structs.enums
 
         /// <summary>
         /// Turns a stored number into its setting instance. Ids not listed in values(), for example
-        /// 14 or 33, make the indexer throw KeyNotFoundException. This method never returns null.
+        /// 14 or 33, give null.
         /// </summary>
         public static SysVarValues getItemForId( int id )
         {
@@ -254,7 +254,7 @@ namespace wga3.structs.enums
 
             // Example: id 3 returns SYSVAR_S0003_NullgasCounter, even though that entry is listed
             // twenty-second in values().
-            return lookup[ id ];
+            return lookup.ContainsKey( id ) ? lookup[ id ] : null;
         }
     }
 }

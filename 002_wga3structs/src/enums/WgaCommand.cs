@@ -274,8 +274,8 @@ namespace wga3.structs.enums
 		}
 
 		/// <summary>
-		/// Maps a wire code back to its command. An unknown id throws KeyNotFoundException rather
-		/// than returning null. Two entries sharing an id make the first lookup throw
+		/// Maps a wire code back to its command. An unknown id gives
+		/// null. Two entries sharing an id make the first lookup throw
 		/// ArgumentException from Add, and lookup then stays partly filled.
 		/// </summary>
 		public static WgaCommand getItemForId(int id)
@@ -292,7 +292,7 @@ namespace wga3.structs.enums
 				}
 			}
 
-			return lookup[id];
+			return lookup.ContainsKey(id) ? lookup[id] : null;
 		}
 	}
 }

@@ -81,7 +81,7 @@ namespace wga3.structs.enums
 		}
 
 		/// <summary>
-		/// An id without an entry, such as 4, throws KeyNotFoundException. The lazy build is
+		/// An id without an entry, such as 4, gives null. The lazy build is
 		/// unsynchronised.
 		/// </summary>
 		public static WgaSysVarType getItemForId(int id)
@@ -96,7 +96,7 @@ namespace wga3.structs.enums
 				}
 			}
 
-			return lookup[id];
+			return lookup.ContainsKey(id) ? lookup[id] : null;
 		}
 	}
 }

@@ -53,7 +53,7 @@ namespace wga3.structs.enums
 		}
 
 		/// <summary>
-		/// Any id other than 0, 1 or 2 throws KeyNotFoundException. The first call fills the lookup
+		/// Any id other than 0, 1 or 2 gives null. The first call fills the lookup
 		/// without locking.
 		/// </summary>
 		public static ZeroCalCtrlValues getItemForId(int id)
@@ -68,7 +68,7 @@ namespace wga3.structs.enums
 				}
 			}
 
-			return lookup[id];
+			return lookup.ContainsKey(id) ? lookup[id] : null;
 		}
 	}
 }

@@ -127,9 +127,8 @@ namespace wga3.structs.enums
                     lookup.Add(item.id, item);
                 }
             }
-            // An id that is not listed makes the indexer throw KeyNotFoundException; no null is
-            // returned.
-            return lookup[id];
+            // An id that is not listed gives null.
+            return lookup.ContainsKey(id) ? lookup[id] : null;
         }
     }
 }

@@ -156,9 +156,9 @@ namespace wga3.structs.enums
                     lookup.Add(item.id, item);
                 }
             }
-            // Throws KeyNotFoundException for an id that is not one exact entry, including a
+            // Gives null for an id that is not one exact entry, including a
             // combination of several bits.
-            return lookup[id];
+            return lookup.ContainsKey(id) ? lookup[id] : null;
         }
     }
 }

@@ -42,6 +42,8 @@ namespace logger
                     this.targetFile = logFile;
                     this.output = new FileStream(logFile.FullName, openMode);
                     this.printStream = new StreamWriter(this.output);
+                    // Every line goes to the file as it is written.
+                    this.printStream.AutoFlush = true;
                 }
             }
             catch

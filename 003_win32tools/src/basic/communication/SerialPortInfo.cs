@@ -286,13 +286,13 @@ namespace basic.communication {
                         }
                     }
                 }
+
+                // A missing BAUD line gives 0 and not the 38400 default.
+                return new SerialPortInfo(port_type, SerialPortInfo.convertXMLtoString(port_name), baud_rate, port_data, driver);
             } catch (Exception exc) {
                 System.Console.WriteLine(exc.Message);
                 return null;
             }
-
-            // A missing BAUD line gives 0 and not the 38400 default.
-            return new SerialPortInfo(port_type, SerialPortInfo.convertXMLtoString(port_name), baud_rate, port_data, driver);
         }
 
 
