@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace stubs
 {
-	public class SimulatedWga3Box
+	public partial class SimulatedWga3Box
 	{
 		// frame: STX, channel, length high, length low, payload, additive checksum of the payload
 		private const byte STX = 0x02;
@@ -67,6 +67,8 @@ namespace stubs
 		private const int ZEROCAL_SOURCE_USER = 65;
 		private const int FUEL_TYPE_SUPER95 = 0x5F;
 		private const int ERROR_LEAKTEST_REQUIRED = 540;
+		private const int ERROR_HCREST_NOK = 541;
+		private const int ERROR_ZEROCAL_NOK = 542;
 
 		/// <summary>
 		/// Length of the warm-up after measuring starts, in milliseconds.
@@ -133,6 +135,7 @@ namespace stubs
 			handlers[CMD_ZEROCAL_CTRL] = zeroCalCtrl;
 			handlers[CMD_HCREST_CTRL] = hcRestCtrl;
 			handlers[CMD_LEAKTEST_CTRL] = leaktestCtrl;
+			registerServiceHandlers();
 		}
 
 		/// <summary>
@@ -165,7 +168,12 @@ namespace stubs
 					if (len < 1 || checksum(payload) != cs) {
 						continue;
 					}
-					output.AddRange(frame(channel, handle(payload)));
+					byte[] answerFrame = frame(channel, handle(payload));
+					if (lineFault != null) {
+						answerFrame = lineFault(answerFrame);
+						lineFault = null;
+					}
+					output.AddRange(answerFrame);
 				}
 				return output.ToArray();
 			}
@@ -185,7 +193,12 @@ namespace stubs
 				result = answer(ERR_ParameterInvalidCommand, new byte[0]);
 			} else {
 				int ctrl = (data.Length >= 2) ? ((data[0] << 8) | data[1]) : -1;
-				result = handler(ctrl, data);
+				try {
+					result = handler(ctrl, data);
+				} catch (IndexOutOfRangeException) {
+					// the request is shorter than the command's parameters
+					result = answer(ERR_ParameterMissing, new byte[0]);
+				}
 			}
 			byte[] full = new byte[result.Length + 2];
 			full[0] = ANSWER_RESERVED;
@@ -282,16 +295,27 @@ namespace stubs
 			if ((zeroCal.status & STATUS_NOK) != 0) {
 				status |= MESS_STATUS_ZEROCAL_NOK;
 			}
+			if (rinse.running()) {
+				status |= MESS_STATUS_RINSE_RUNNING;
+			}
 			return status;
 		}
 
+		/// <summary>
+		/// The error codes the box reports until messages(delete) clears them.
+		/// </summary>
+		private readonly List<int> messages = new List<int>() { ERROR_LEAKTEST_REQUIRED };
+
 		private List<int> errorCodes()
 		{
-			List<int> codes = new List<int>();
-			if (!leaktestPassed) {
-				codes.Add(ERROR_LEAKTEST_REQUIRED);
+			return new List<int>(messages);
+		}
+
+		private void report(int code)
+		{
+			if (!messages.Contains(code)) {
+				messages.Add(code);
 			}
-			return codes;
 		}
 
 		private int globalStatus()
@@ -315,7 +339,7 @@ namespace stubs
 			if (hcTest.running()) {
 				status |= GLOBAL_STATUS_HCREST_RUNNING | GLOBAL_STATUS_HCREST_RUNNING_PC;
 			}
-			return status;
+			return status | serviceGlobalStatus();
 		}
 
 		/// <summary>
@@ -406,10 +430,10 @@ namespace stubs
 		}
 
 		/// <summary>
-		/// Start, stop or poll a zero calibration or HC test: it runs TEST_POLLS status polls, then
-		/// ends OK, or NOK when fails is set.
+		/// Start, stop or poll a calibration or test: it runs TEST_POLLS status polls, then ends
+		/// OK, or NOK when fails is set; a NOK reports errorCode.
 		/// </summary>
-		private void control(Procedure p, int ctrl, ref bool fails)
+		private void control(Procedure p, int ctrl, ref bool fails, int errorCode)
 		{
 			if (ctrl == CTRL_START) {
 				p.set(STATUS_STARTED);
@@ -417,6 +441,11 @@ namespace stubs
 				p.cancel();
 			} else if (p.running() && ++p.polls >= TEST_POLLS) {
 				p.set((fails ? STATUS_NOK : STATUS_OK) | STATUS_ENDED);
+				if (fails) {
+					report(errorCode);
+				} else if (p == zeroCal) {
+					zeroCalCount++;
+				}
 				fails = false;
 			}
 		}
@@ -427,7 +456,7 @@ namespace stubs
 			if (invalid != null) {
 				return invalid;
 			}
-			control(zeroCal, ctrl, ref zeroCalFails);
+			control(zeroCal, ctrl, ref zeroCalFails, ERROR_ZEROCAL_NOK);
 			List<byte> result = new List<byte>();
 			putWord(result, ctrl);
 			putInt(result, zeroCal.status);
@@ -443,7 +472,7 @@ namespace stubs
 			if (invalid != null) {
 				return invalid;
 			}
-			control(hcTest, ctrl, ref hcTestFails);
+			control(hcTest, ctrl, ref hcTestFails, ERROR_HCREST_NOK);
 			List<byte> result = new List<byte>();
 			putWord(result, ctrl);
 			putInt(result, hcTest.status);
@@ -477,6 +506,12 @@ namespace stubs
 			} else if (leakTest.status == (STATUS_STARTED | STATUS_OPEN_PLUG) && ++leakTest.polls >= TEST_POLLS) {
 				leakTest.set((leakTestFails ? STATUS_NOK : STATUS_OK) | STATUS_ENDED);
 				leaktestPassed = !leakTestFails;
+				if (leaktestPassed) {
+					leaktestDate = now();
+					messages.Remove(ERROR_LEAKTEST_REQUIRED);
+				} else {
+					report(ERROR_LEAKTEST_REQUIRED);
+				}
 				leakTestFails = false;
 			}
 			bool pressure = leakTest.status == STATUS_STARTED;

@@ -73,6 +73,9 @@ namespace WgaTests
                 driver.write(GET_GAS_VALUES, 2000);
                 byte[] all = driver.read(1000, 300);
                 Assert.Equal(all[2] * 256 + all[3] + 5, all.Length);
+                // a command the box does not know: PCCOMM_ERR_ParameterInvalidCommand (2105)
+                driver.write(new byte[] { 0x02, 0x50, 0x00, 0x01, 0x7F, 0x7F }, 2000);
+                Assert.Equal(new byte[] { 0x02, 0x50, 0x00, 0x04, 0x00, 0x7F, 0x08, 0x39, 0xC0 }, driver.read(9, 1000));
             } finally {
                 driver.closeComPort();
             }
