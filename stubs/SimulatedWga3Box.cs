@@ -237,16 +237,13 @@ namespace stubs
 			return result;
 		}
 
-		private static void putWord(List<byte> target, int value)
+		/// <summary>
+		/// The answer of a control command: the control word, the status, the PC mode flag, the
+		/// return code, then what the command adds.
+		/// </summary>
+		private static byte[] controlAnswer(int ctrl, int status, params byte[][] rest)
 		{
-			target.Add((byte)(value >> 8));
-			target.Add((byte)value);
-		}
-
-		private static void putInt(List<byte> target, int value)
-		{
-			putWord(target, value >> 16);
-			putWord(target, value);
+			return answer(ERR_NONE, concat(word(ctrl), integer(status), word(1), word(0), concat(rest)));
 		}
 
 		/// <summary>
@@ -357,31 +354,31 @@ namespace stubs
 			double lambda = 1.005 + 0.020 * Math.Sin(t / 17);
 			double temp = Math.Min(90.0, 20.0 + t);
 			List<byte> data = new List<byte>();
-			putInt(data, globalStatus());
+			data.AddRange(integer(globalStatus()));
 			if (freezeStatus.HasValue) {
-				putInt(data, freezeStatus.Value);
+				data.AddRange(integer(freezeStatus.Value));
 			}
-			putInt(data, messStatus());
-			putWord(data, (int)(co * 1000));
-			putWord(data, (int)(co2 * 100));
-			putWord(data, (int)(o2 * 100));
-			putInt(data, (int)hc);
-			putWord(data, (int)(lambda * 1000));
-			putWord(data, measuring ? (int)(800 + 30 * Math.Sin(t / 3)) : 0);
-			putWord(data, (int)(temp * 10));
-			putWord(data, 520);
-			putWord(data, 9800);
-			putWord(data, 10100);
-			putWord(data, 1200);
-			putWord(data, 12);
-			putWord(data, (int)(co * 10 / (co + co2) * 1000));
-			putWord(data, (int)(co * 15 / (co + co2) * 1000));
+			data.AddRange(integer(messStatus()));
+			data.AddRange(word((int)(co * 1000)));
+			data.AddRange(word((int)(co2 * 100)));
+			data.AddRange(word((int)(o2 * 100)));
+			data.AddRange(integer((int)hc));
+			data.AddRange(word((int)(lambda * 1000)));
+			data.AddRange(word(measuring ? (int)(800 + 30 * Math.Sin(t / 3)) : 0));
+			data.AddRange(word((int)(temp * 10)));
+			data.AddRange(word(520));
+			data.AddRange(word(9800));
+			data.AddRange(word(10100));
+			data.AddRange(word(1200));
+			data.AddRange(word(12));
+			data.AddRange(word((int)(co * 10 / (co + co2) * 1000)));
+			data.AddRange(word((int)(co * 15 / (co + co2) * 1000)));
 			data.Add((byte)fuelType);
-			putInt(data, 0);
+			data.AddRange(integer(0));
 			List<int> errors = errorCodes();
 			data.Add((byte)errors.Count);
 			foreach (int code in errors) {
-				putWord(data, code);
+				data.AddRange(word(code));
 			}
 			return data.ToArray();
 		}
@@ -399,13 +396,7 @@ namespace stubs
 				measuring = false;
 				freezedValues = null;
 			}
-			List<byte> result = new List<byte>();
-			putWord(result, ctrl);
-			putInt(result, messStatus());
-			putWord(result, 1);
-			putWord(result, 0);
-			putInt(result, globalStatus());
-			return answer(ERR_NONE, result.ToArray());
+			return controlAnswer(ctrl, messStatus(), integer(globalStatus()));
 		}
 
 		private byte[] freezeCtrl(int ctrl, byte[] data)
@@ -419,14 +410,7 @@ namespace stubs
 			} else if (ctrl == CTRL_STOP) {
 				freezedValues = null;
 			}
-			List<byte> result = new List<byte>();
-			putWord(result, ctrl);
-			putInt(result, (freezedValues != null) ? FREEZE_STATUS_STARTED : 0);
-			putWord(result, 1);
-			putWord(result, 0);
-			putInt(result, messStatus());
-			putInt(result, globalStatus());
-			return answer(ERR_NONE, result.ToArray());
+			return controlAnswer(ctrl, (freezedValues != null) ? FREEZE_STATUS_STARTED : 0, integer(messStatus()), integer(globalStatus()));
 		}
 
 		/// <summary>
@@ -457,13 +441,7 @@ namespace stubs
 				return invalid;
 			}
 			control(zeroCal, ctrl, ref zeroCalFails, ERROR_ZEROCAL_NOK);
-			List<byte> result = new List<byte>();
-			putWord(result, ctrl);
-			putInt(result, zeroCal.status);
-			putWord(result, 1);
-			putWord(result, 0);
-			result.Add((byte)ZEROCAL_SOURCE_USER);
-			return answer(ERR_NONE, result.ToArray());
+			return controlAnswer(ctrl, zeroCal.status, new byte[] { ZEROCAL_SOURCE_USER });
 		}
 
 		private byte[] hcRestCtrl(int ctrl, byte[] data)
@@ -473,14 +451,7 @@ namespace stubs
 				return invalid;
 			}
 			control(hcTest, ctrl, ref hcTestFails, ERROR_HCREST_NOK);
-			List<byte> result = new List<byte>();
-			putWord(result, ctrl);
-			putInt(result, hcTest.status);
-			putWord(result, 1);
-			putWord(result, 0);
-			putInt(result, hcTest.running() ? 12 - 3 * hcTest.polls : 3);
-			putWord(result, 2090);
-			return answer(ERR_NONE, result.ToArray());
+			return controlAnswer(ctrl, hcTest.status, integer(hcTest.running() ? 12 - 3 * hcTest.polls : 3), word(2090));
 		}
 
 		/// <summary>
@@ -515,14 +486,7 @@ namespace stubs
 				leakTestFails = false;
 			}
 			bool pressure = leakTest.status == STATUS_STARTED;
-			List<byte> result = new List<byte>();
-			putWord(result, ctrl);
-			putInt(result, leakTest.status);
-			putWord(result, 1);
-			putWord(result, 0);
-			putWord(result, pressure ? 9500 - 100 * leakTest.polls : 9800);
-			putWord(result, pressure ? 10600 : 10100);
-			return answer(ERR_NONE, result.ToArray());
+			return controlAnswer(ctrl, leakTest.status, word(pressure ? 9500 - 100 * leakTest.polls : 9800), word(pressure ? 10600 : 10100));
 		}
 	}
 }

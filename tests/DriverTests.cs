@@ -21,7 +21,11 @@ namespace WgaTests
         [Fact]
         public void OpenWriteReadClose()
         {
+            System.IO.StringWriter log = new System.IO.StringWriter();
+            logger.TelriNoLogger.setLogWriter(new logger.PrintStreamLogWriter(log));
+            logger.TelriNoLogger.setLogLevel(logger.LogLevel.Development);
             BluetoothSerialPortProvider port = new BluetoothSerialPortProvider(BOX, "WGA3");
+            port.setDataLoggingOn(true);
             SerialCommunicationDriver driver = port.getDriver();
             driver.openComPort(port, 1000);
             Assert.True(driver.isOpen());
@@ -38,6 +42,16 @@ namespace WgaTests
             driver.closeComPort();
             driver.closeComPort();
             Assert.False(driver.isOpen());
+            logger.TelriNoLogger.setLogWriter(new logger.SystemOutLogWriter());
+            logger.TelriNoLogger.setLogLevel(logger.LogLevel.User);
+            string records = log.ToString();
+            Assert.Contains("{type:\"OpenPort\",instance:" + driver.getInstanceHandle(), records);
+            Assert.Contains(",data.length:6,data.hexdump:\"02 50 00 01 41 41\"", records);
+            Assert.Contains("{type:\"ClosePort\"", records);
+
+            SerialPortProvider[] ports = driver.enumSerialPorts(SerialPortProvider.PORT_TYPE_BT | SerialPortProvider.PORT_TYPE_USB);
+            Assert.Equal(new[] { BOX }, Assert.Single(ports).getPortData());
+            Assert.Empty(driver.enumSerialPorts(SerialPortProvider.PORT_TYPE_SERIAL));
         }
 
         private static int openError(string mac)
