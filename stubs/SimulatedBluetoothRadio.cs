@@ -46,6 +46,13 @@ namespace stubs
 			}
 		}
 
+		public static bool isOpenHandle(uint handle)
+		{
+			lock (sync) {
+				return openHandles.Contains(handle);
+			}
+		}
+
 		public static bool closeHandle(uint handle)
 		{
 			lock (sync) {

@@ -21,9 +21,19 @@ namespace win32tools.dlls
     }
 
     private static bool isOpen(HANDLE h) {
-      lock (SimulatedBluetoothRadio.sync) {
-        return SimulatedBluetoothRadio.openHandles.Contains(h.getValue());
-      }
+      return SimulatedBluetoothRadio.isOpenHandle(h.getValue());
+    }
+
+    /// <summary>
+    /// The next radio or device of a search: there is only one of each.
+    /// </summary>
+    private static BOOL findNext(HANDLE hFind) {
+      return result(BOOL.create(false), isOpen(hFind) ? ERROR_NO_MORE_ITEMS : ERROR_INVALID_HANDLE);
+    }
+
+    private static BOOL findClose(HANDLE hFind) {
+      bool closed=SimulatedBluetoothRadio.closeHandle(hFind.getValue());
+      return result(BOOL.create(closed), closed ? 0 : ERROR_INVALID_HANDLE);
     }
 
     private static void writeTime(P_SYSTEMTIME st, DateTime t) {
@@ -45,16 +55,12 @@ namespace win32tools.dlls
       return result(HANDLE.create(SimulatedBluetoothRadio.openHandle()), 0);
     }
 
-    /// <summary>
-    /// There is only the one radio.
-    /// </summary>
     public  BOOL bluetoothFindNextRadio(HANDLE hFind,P_HANDLE phRadio) {
-      return result(BOOL.create(false), isOpen(hFind) ? ERROR_NO_MORE_ITEMS : ERROR_INVALID_HANDLE);
+      return findNext(hFind);
     }
 
     public  BOOL bluetoothFindRadioClose(HANDLE hFind) {
-      bool closed=SimulatedBluetoothRadio.closeHandle(hFind.getValue());
-      return result(BOOL.create(closed), closed ? 0 : ERROR_INVALID_HANDLE);
+      return findClose(hFind);
     }
 
     public  DWORD bluetoothGetRadioInfo(HANDLE hRadio,P_BLUETOOTH_RADIO_INFO pRadioInfo) {
@@ -107,16 +113,12 @@ namespace win32tools.dlls
       return result(HANDLE.create(SimulatedBluetoothRadio.openHandle()), 0);
     }
 
-    /// <summary>
-    /// There is only the one device.
-    /// </summary>
     public  BOOL bluetoothFindNextDevice(HANDLE hFind,P_BLUETOOTH_DEVICE_INFO pbtdi) {
-      return result(BOOL.create(false), isOpen(hFind) ? ERROR_NO_MORE_ITEMS : ERROR_INVALID_HANDLE);
+      return findNext(hFind);
     }
 
     public  BOOL bluetoothFindDeviceClose(HANDLE hFind) {
-      bool closed=SimulatedBluetoothRadio.closeHandle(hFind.getValue());
-      return result(BOOL.create(closed), closed ? 0 : ERROR_INVALID_HANDLE);
+      return findClose(hFind);
     }
 
     /// <summary>

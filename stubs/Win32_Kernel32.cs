@@ -56,10 +56,7 @@ namespace win32tools.dlls
     }
 
     public  LONG cancelIo(HANDLE hFile) {
-      bool open;
-      lock (SimulatedBluetoothRadio.sync) {
-        open=SimulatedBluetoothRadio.openHandles.Contains(hFile.getValue());
-      }
+      bool open=SimulatedBluetoothRadio.isOpenHandle(hFile.getValue());
       LONG r=LONG.create(open ? 1 : 0);
       r.lastError=open ? 0 : ERROR_INVALID_HANDLE;
       return r;
