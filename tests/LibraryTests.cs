@@ -227,7 +227,9 @@ namespace WgaTests
             Assert.Equal(new[] { 0x1C }, values.errCodes);
             Assert.Equal(0.768, values.getLambda(), 3);
             gas[40] = 0x5F;
-            Assert.Contains("MESS_STATUS_VALUES_VALID", new MeassuringValuesGas(gas).createLogData(0));
+            string log = new MeassuringValuesGas(gas).createLogData(0);
+            Assert.Contains("MESS_STATUS_VALUES_VALID", log);
+            Assert.Contains("errCodes: [28]", log);
         }
 
         // Job 25
@@ -319,6 +321,9 @@ namespace WgaTests
 
             P_CHAR chars = P_CHAR.create("WGA3", 8);
             Assert.Equal("WGA3", chars.getValue_String());
+            P_Byte parent = P_Byte.create(8, Enumerable.Repeat((byte)0xEE, 8).ToArray());
+            P_CHAR.createAt(parent, 4).setValue("abc");
+            Assert.Equal(new byte[] { 0x61, 0x62, 0x63, 0x00, 0xEE, 0xEE, 0xEE, 0xEE }, parent.getValue());
 
             P_SYSTEMTIME time = P_SYSTEMTIME.create();
             time.set_wYear(2024); time.set_wMonth(3); time.set_wDay(5); time.set_wHour(14); time.set_wMinute(7); time.set_wSecond(9);

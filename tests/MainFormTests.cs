@@ -225,6 +225,7 @@ namespace WgaTests
                 SimulatedBluetoothRadio.box.zeroCalFails = true;
                 app.click("button_nullcal");
                 AppHost.waitFor(() => app.visible("button_next"));
+                Assert.False(app.onUi(() => app.control("button_next").InvokeRequired));
                 Assert.Equal("Nullgaskalibrierung - Nullabgleich Fehler 1", app.text("edit_status"));
                 Assert.False(app.visible("button_cancel"));
                 app.click("button_next");
@@ -253,6 +254,7 @@ namespace WgaTests
                 app.startMeasuring();
                 app.click("button_leaktest");
                 AppHost.waitFor(() => app.visible("button_next"));
+                Assert.False(app.onUi(() => app.control("button_next").InvokeRequired));
                 Assert.Equal("Lecktest - Abgassonde abdichten", app.text("edit_status"));
                 app.click("button_next");
                 AppHost.waitFor(() => app.text("edit_status") == "Lecktest - Abgassonde öffnen");

@@ -731,11 +731,11 @@ namespace WgaApp {
             // Reset before the button is shown so that an earlier click cannot satisfy this wait.
             userConfirmation = false;
             button_next.Click += waitForUserConfirmation_inner;
-            MultiThreadedControlTools.setVisible(button_next, true);
+            Invoke(new MethodInvoker(() => button_next.Visible = true));
             while(!userConfirmation && !cancel_detected) {
                 Thread.Sleep(5);
             }
-            MultiThreadedControlTools.setVisible(button_next, false);
+            Invoke(new MethodInvoker(() => button_next.Visible = false));
             button_next.Click -= waitForUserConfirmation_inner;
         }
 

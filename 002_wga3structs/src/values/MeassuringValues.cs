@@ -86,7 +86,7 @@ namespace wga3.structs.values
             result.appendValue(i1, "fuelType", fuelType);
             result.appendValue(i1, "mbstatus", "0b" + WgaTools.formatBin32(mbstatus));
             result.appendValue(i1, "errCount", errCount);
-            result.appendValue(i1, "errCodes", errCodes);
+            result.appendValue(i1, "errCodes", errCodes, false);
             return result.getResult();
         }
     }
@@ -248,7 +248,7 @@ namespace wga3.structs.values
             result.appendLine(indent, "Messages: ");
             result.appendValue(i1, "deletedMessages", deletedMessages);
             result.appendValue(i1, "errCount", errCount);
-            result.appendValue(i1, "errCodes", errCodes);
+            result.appendValue(i1, "errCodes", errCodes, false);
             return result.getResult();
         }
     }

@@ -65,9 +65,7 @@ namespace win32tools
 			}
 			Marshal.Copy(data, 0, efAdr, value.Length);
 			if (addNull) {
-				// The terminator is written as a 16-bit zero, so two bytes after the text are
-				// touched, one more than an ANSI terminator needs.
-				doPokeWord(efAdr, value.Length, 0x0000);
+				doPokeByte(efAdr, value.Length, 0x00);
 			}
 		}
 		public static void doPokeStringUnicode(IntPtr adr, int ofs, string value, bool addNull)

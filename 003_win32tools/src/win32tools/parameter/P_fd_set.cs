@@ -133,7 +133,7 @@ namespace win32tools.parameter
 		/// <returns>Der Typ-Name des Objekts</returns>
 		public override string getStructureType()
 		{
-			return "P_timeval";
+			return "P_fd_set";
 		}
 	}
 }
