@@ -27,6 +27,8 @@ namespace WgaTests
         public AppHost(string boxCode, string dir = null)
         {
             stubs.SimulatedBluetoothRadio.box = new stubs.SimulatedWga3Box();
+            // as on Windows under a debugger: a control touched from another thread throws
+            Control.CheckForIllegalCrossThreadCalls = true;
             this.dir = dir ?? Path.Combine(Path.GetTempPath(), "wgaapp-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(this.dir);
             if (boxCode != null) {

@@ -230,6 +230,11 @@ namespace WgaTests
             string log = new MeassuringValuesGas(gas).createLogData(0);
             Assert.Contains("MESS_STATUS_VALUES_VALID", log);
             Assert.Contains("errCodes: [28]", log);
+            Assert.Contains("command: 18\r\n", new WGA32Message(WgaCommand.CMD_GET_LANGUAGE).createLogData());
+            foreach (WgaConstantValue v in new WgaConstantValue[] { FuelTypeValues.FUEL_TYPE_LPG, GasMeassurementCtrlValues.GAS_MEASSUREMENT_CTRL_GET_STATUS,
+                HcRestCtrlValues.HCREST_CTRL_GET_STATUS, LanguageValues.LANGUAGE_GERMAN, HardwareVersionIndexValues.HW_VERSION_INDEX_MAINBOARD, GlobalStatusValues.GLOBAL_STATUS_NULL_VALUE }) {
+                Assert.Equal(v is WgaConstantBitmapValue, v.isBitMapValue());
+            }
         }
 
         // Job 25
@@ -264,6 +269,14 @@ namespace WgaTests
                 Assert.Equal(2, lines.Length);
                 Assert.EndsWith("|WowSerialDataLogger|serial={type:\"Write\",instance:1,handle:7,data.length:3,data.hexdump:\"02 41 24\",data.asciidump:\"$02A$\"}", lines[0]);
                 Assert.EndsWith("|\"redirected\"", lines[1]);
+
+                TelriNoLogger.setLogLevel(LogLevel.Trace);
+                System.Threading.Thread named = new System.Threading.Thread(() => log.info(LogLevel.User, "test", "from a named thread"));
+                named.Name = "Zähler";
+                named.Start();
+                named.Join();
+                Assert.Contains("from a named thread", stream.ToString());
+                Assert.DoesNotContain("Invalid String value", stream.ToString());
             } finally {
                 TelriNoLogger.setLogWriter(new SystemOutLogWriter());
                 TelriNoLogger.setLogLevel(LogLevel.User);
@@ -294,6 +307,7 @@ namespace WgaTests
             BluetoothSerialPortProvider port = new BluetoothSerialPortProvider("0012f3306a51", "WGA 3.2 #1");
             string text = SerialPortInfo.toSerializedString(port);
             Assert.Contains("NAME:WGA&#32;3&#46;2&#32;&#35;1\n", text);
+            Assert.Contains("DRIVER:" + typeof(Win32BluetoothSerialPort).AssemblyQualifiedName + "\n", text);
             SerialPortInfo read = SerialPortInfo.fromSerializedString(text);
             Assert.Equal("WGA 3.2 #1", read.getPortName());
             Assert.Equal(new[] { "0012f3306a51" }, read.getPortData());
@@ -321,6 +335,7 @@ namespace WgaTests
 
             P_CHAR chars = P_CHAR.create("WGA3", 8);
             Assert.Equal("WGA3", chars.getValue_String());
+            Assert.Throws<WinException>(() => P_CHAR.create("a", 0));
             P_Byte parent = P_Byte.create(8, Enumerable.Repeat((byte)0xEE, 8).ToArray());
             P_CHAR.createAt(parent, 4).setValue("abc");
             Assert.Equal(new byte[] { 0x61, 0x62, 0x63, 0x00, 0xEE, 0xEE, 0xEE, 0xEE }, parent.getValue());

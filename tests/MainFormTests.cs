@@ -120,6 +120,36 @@ namespace WgaTests
                 Assert.True(app.enabled("button_bluetooth"));
                 Assert.False(app.enabled("button_nullcal"));
             }
+            using (AppHost app = new AppHost("0012f3306a51")) {
+                SimulatedBluetoothRadio.box.lineFault = frame => { frame[frame.Length - 1] ^= 0x55; return frame; };
+                app.click("button_start_stop");
+                AppHost.waitFor(() => app.text("edit_status") == "Messung konnte nicht gestartet werden.");
+                Assert.Equal(0, SimulatedBluetoothRadio.openConnections);
+            }
+        }
+
+        [Fact]
+        public void BoxThatStopsAnsweringEndsTheMeasurement()
+        {
+            using (AppHost app = new AppHost("0012f3306a51")) {
+                // one lost answer while polling
+                app.startMeasuring();
+                SimulatedBluetoothRadio.box.lineFault = frame => new byte[0];
+                AppHost.waitFor(() => app.text("edit_status") == "Messung gestoppt.");
+                Assert.Equal("Starten", app.text("button_start_stop"));
+                Assert.Equal("---", app.text("edit_co"));
+                Assert.Equal(0, SimulatedBluetoothRadio.openConnections);
+
+                // the stop command itself is not answered
+                app.startMeasuring();
+                typeof(WgaApp.MainForm).GetField("continiousMeassurment_invalidate", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(app.form, true);
+                System.Threading.Thread.Sleep(1000);
+                SimulatedBluetoothRadio.box.lineFault = frame => new byte[0];
+                app.click("button_start_stop");
+                AppHost.waitFor(() => app.text("edit_status") == "Messung gestoppt.");
+                Assert.Equal(0, SimulatedBluetoothRadio.openConnections);
+                app.startMeasuring();
+            }
         }
 
         [Fact]

@@ -202,10 +202,10 @@ namespace WgaApp {
                 (int) (orig.x * ClientSize.Width), (int) (orig.y * ClientSize.Height),
                 (int) (orig.width * ClientSize.Width), (int) (orig.height * ClientSize.Height)
             );
-            if(null!=parent.Font) {
+            if(null!=parent.Font && ClientSize.Height>0) {
                 // The font scales with client height only, so widening the window alone leaves
                 // text size unchanged. Example: 20 pt at height 675 is stored as 0.0296 and
-                // becomes 40 pt at height 1350.
+                // becomes 40 pt at height 1350. A minimized window has height 0 and keeps its fonts.
                 parent.Font = new Font(orig.fontFamily, (float) (orig.font*ClientSize.Height));
             }
             if(parent.HasChildren) {
@@ -237,6 +237,9 @@ namespace WgaApp {
                 return true;
             } catch(Exception e) {
                 Console.WriteLine(e);
+                if(null!=wga3) {
+                    wga3.forceCloseWga3(false);
+                }
                 button_start_stop.Text = localiser.getTranslation("str_start");
                 button_bluetooth.Enabled = true;
                 disableFunctionButtons();
@@ -255,8 +258,8 @@ namespace WgaApp {
         /// Runs on its own thread and polls the device about twice a second until
         /// continiousMeassurment_stopped is set. While continiousMeassurment_invalidate is set, the
         /// loop keeps sleeping but reads nothing, so the zero-cal, HC and leak tests own the device
-        /// connection. Any exception ends the loop, and continiousMeassurment_running is cleared
-        /// either way, so stopMeasurement's wait can finish.
+        /// connection. Any exception ends the loop and hands stopMeasurement to the UI thread, and
+        /// continiousMeassurment_running is cleared either way, so stopMeasurement's wait can finish.
         /// </summary>
         protected void startContinousMeasurement_inner() {
             continiousMeassurment_invalidate = false;
@@ -281,6 +284,7 @@ namespace WgaApp {
                     Thread.Sleep(500);
                 } catch(Exception e) {
                     Console.WriteLine(e);
+                    BeginInvoke(new MethodInvoker(() => stopMeasurement()));
                     break;
                 }
             }
@@ -435,7 +439,11 @@ namespace WgaApp {
 
                 if (freeze_value) {
                     if (null!=wga3) {
-                        wga3.freezeControl(FreezeCtrlValues.FREEZE_CTRL_STOP);
+                        try {
+                            wga3.freezeControl(FreezeCtrlValues.FREEZE_CTRL_STOP);
+                        } catch(Exception e) {
+                            Console.WriteLine(e);
+                        }
                     }
                     freeze_value = false;
                 }
@@ -447,7 +455,12 @@ namespace WgaApp {
                 }
 
                 if(null!=wga3) {
-                    wga3.gasMeassurementControl(GasMeassurementCtrlValues.GAS_MEASSUREMENT_CTRL_STOP);
+                    // A box that no longer answers must not keep the connection open.
+                    try {
+                        wga3.gasMeassurementControl(GasMeassurementCtrlValues.GAS_MEASSUREMENT_CTRL_STOP);
+                    } catch(Exception e) {
+                        Console.WriteLine(e);
+                    }
                     wga3.closeWga3();
                     wga3 = null;
                 }
@@ -477,6 +490,7 @@ namespace WgaApp {
                 pd.PrintPage += new PrintPageEventHandler(pd_PrintPage);
                 pd.Print();
             }
+            pd.Dispose();
         }
 
         /// <summary>
@@ -535,6 +549,9 @@ namespace WgaApp {
             pt.drawString(unit_lambda.Text, x1, y+=delta);
             pt.drawString(unit_temp.Text, x1, y+=delta);
             pt.drawString(unit_pef.Text, x1, y+=delta);
+            boldFont.Dispose();
+            regularFont.Dispose();
+            titleFont.Dispose();
             
             ev.HasMorePages = false;
         }
@@ -575,23 +592,23 @@ namespace WgaApp {
                 zcs = wga3.zeroCalControl(ZeroCalCtrlValues.ZEROCAL_CTRL_GET_STATUS);
                 ZeroCalStatusDetails det = new ZeroCalStatusDetails(zcs.zerocalStatus);
                 if(det.ZEROCAL_STATUS_OK) {
-                    edit_status.Text = localiser.getTranslation("str_nullcal") + " - " + localiser.getTranslation("str_ok");
+                    MultiThreadedControlTools.setText(edit_status, localiser.getTranslation("str_nullcal") + " - " + localiser.getTranslation("str_ok"));
                     Thread.Sleep(1000);
                     break;
                 } else if(det.ZEROCAL_STATUS_CANCELED) {
-                    edit_status.Text = localiser.getTranslation("str_nullcal") + " - " + localiser.getTranslation("str_cancel");
+                    MultiThreadedControlTools.setText(edit_status, localiser.getTranslation("str_nullcal") + " - " + localiser.getTranslation("str_cancel"));
                     Thread.Sleep(1000);
                     break;
                 } else if(det.ZEROCAL_STATUS_NOK) {
-                    edit_status.Text = localiser.getTranslation("str_nullcal") + " - " + localiser.getTranslation("str_nullerror1");
+                    MultiThreadedControlTools.setText(edit_status, localiser.getTranslation("str_nullcal") + " - " + localiser.getTranslation("str_nullerror1"));
                     wga3.zeroCalControl(ZeroCalCtrlValues.ZEROCAL_CTRL_STOP);
                     DisableCancelButton();
                     //wait for user to confirm
                     waitForUserConfirmation();
-                    stopMeasurement();
+                    Invoke(new MethodInvoker(() => stopMeasurement()));
                     return false;
                 } else if(det.ZEROCAL_STATUS_STARTED) {
-                    edit_status.Text = localiser.getTranslation("str_nullcal") + " - " + localiser.getTranslation("str_remainingtime");
+                    MultiThreadedControlTools.setText(edit_status, localiser.getTranslation("str_nullcal") + " - " + localiser.getTranslation("str_remainingtime"));
                 }
             }
             return true;
@@ -613,23 +630,23 @@ namespace WgaApp {
                 zcs = wga3.hcRestControl(HcRestCtrlValues.HCREST_CTRL_GET_STATUS);
                 HcRestStatusDetails det = new HcRestStatusDetails(zcs.hcrestStatus);
                 if(det.HCREST_STATUS_OK) {
-                    edit_status.Text = localiser.getTranslation("str_hctest") + " - " + localiser.getTranslation("str_ok");
+                    MultiThreadedControlTools.setText(edit_status, localiser.getTranslation("str_hctest") + " - " + localiser.getTranslation("str_ok"));
                     Thread.Sleep(1000);
                     break;
                 } else if(det.HCREST_STATUS_CANCELED) {
-                    edit_status.Text = localiser.getTranslation("str_hctest") + " - " + localiser.getTranslation("str_cancel");
+                    MultiThreadedControlTools.setText(edit_status, localiser.getTranslation("str_hctest") + " - " + localiser.getTranslation("str_cancel"));
                     Thread.Sleep(1000);
                     break;
                 } else if(det.HCREST_STATUS_NOK) {
-                    edit_status.Text = localiser.getTranslation("str_hctest") + " - " + localiser.getTranslation("str_hcerror");
+                    MultiThreadedControlTools.setText(edit_status, localiser.getTranslation("str_hctest") + " - " + localiser.getTranslation("str_hcerror"));
                     wga3.hcRestControl(HcRestCtrlValues.HCREST_CTRL_STOP);
                     DisableCancelButton();
                     //wait for user to confirm
                     waitForUserConfirmation();
-                    stopMeasurement();
+                    Invoke(new MethodInvoker(() => stopMeasurement()));
                     return false;
                 } else if(det.HCREST_STATUS_STARTED) {
-                    edit_status.Text = localiser.getTranslation("str_hctest");
+                    MultiThreadedControlTools.setText(edit_status, localiser.getTranslation("str_hctest"));
                 }
             }
             return true;

@@ -39,8 +39,8 @@ namespace wga3.structs {
 		}
 
 		/// <summary>
-		/// In an answer the command is the second payload byte, in a request the first. Both
-		/// branches need length &gt; 1, so a request of one byte reports 0.
+		/// In an answer the command is the second payload byte, in a request the first, so a
+		/// request of one byte already reports its command.
 		/// </summary>
 		public int getCommand(bool isAnswer) {
 			if(isAnswer) {
@@ -48,7 +48,7 @@ namespace wga3.structs {
 					return data[0x1];
 				}
 			} else {
-				if (length > 1) {
+				if (length > 0) {
 					return data[0x0];
 				}
 			}

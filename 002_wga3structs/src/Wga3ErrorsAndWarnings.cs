@@ -226,81 +226,90 @@ namespace wga3.structs
 
         /// <summary>
         /// The same active/inactive contract as updateError and updateInfo: an active code is added
-        /// or has its timestamp refreshed, an inactive code is removed. No lock is held here;
-        /// getWarning locks only for the lookup itself.
+        /// or has its timestamp refreshed, an inactive code is removed. The lookup and the change
+        /// run under the list's lock, which getWarning re-enters.
         /// </summary>
         public void updateWarning(int warning_code, bool active, long timestamp)
         {
-            TimestampedWarning warning = getWarning(warning_code);
-
-            if (active)
+            lock (sync_warnings)
             {
-                if (warning != null)
+                TimestampedWarning warning = getWarning(warning_code);
+
+                if (active)
                 {
-                    warning.timestamp = timestamp;
+                    if (warning != null)
+                    {
+                        warning.timestamp = timestamp;
+                    }
+                    else
+                    {
+                        warnings.Add(new TimestampedWarning(warning_code, timestamp));
+                    }
                 }
                 else
                 {
-                    warnings.Add(new TimestampedWarning(warning_code, timestamp));
-                }
-            }
-            else
-            {
-                if (warning != null)
-                {
-                    warnings.Remove(warning);
+                    if (warning != null)
+                    {
+                        warnings.Remove(warning);
+                    }
                 }
             }
         }
 
         /// <summary>
-        /// The lookup and the later Add or Remove are not covered by one lock, so two concurrent
-        /// calls for the same code could both add it.
+        /// The lookup and the later Add or Remove are covered by one lock, so two concurrent calls
+        /// for the same code cannot both add it.
         /// </summary>
         public void updateError(int error_code, bool active, long timestamp)
         {
-            TimestampedError error = getError(error_code);
-
-            if (active)
+            lock (sync_errors)
             {
-                if (error != null)
+                TimestampedError error = getError(error_code);
+
+                if (active)
                 {
-                    error.timestamp = timestamp;
+                    if (error != null)
+                    {
+                        error.timestamp = timestamp;
+                    }
+                    else
+                    {
+                        errors.Add(new TimestampedError(error_code, timestamp));
+                    }
                 }
                 else
                 {
-                    errors.Add(new TimestampedError(error_code, timestamp));
-                }
-            }
-            else
-            {
-                if (error != null)
-                {
-                    errors.Remove(error);
+                    if (error != null)
+                    {
+                        errors.Remove(error);
+                    }
                 }
             }
         }
 
         public void updateInfo(int info_code, bool active, long timestamp)
         {
-            TimestampedInfo info = getInfo(info_code);
-
-            if (active)
+            lock (sync_infos)
             {
-                if (info != null)
+                TimestampedInfo info = getInfo(info_code);
+
+                if (active)
                 {
-                    info.timestamp = timestamp;
+                    if (info != null)
+                    {
+                        info.timestamp = timestamp;
+                    }
+                    else
+                    {
+                        infos.Add(new TimestampedInfo(info_code, timestamp));
+                    }
                 }
                 else
                 {
-                    infos.Add(new TimestampedInfo(info_code, timestamp));
-                }
-            }
-            else
-            {
-                if (info != null)
-                {
-                    infos.Remove(info);
+                    if (info != null)
+                    {
+                        infos.Remove(info);
+                    }
                 }
             }
         }

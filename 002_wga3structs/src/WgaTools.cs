@@ -16,10 +16,9 @@ namespace wga3.structs
 		/// </summary>
 		public static readonly DateTime BASE_TIME_2000_01_01 = new DateTime(2000,1,1);
 		/// <summary>
-		/// This value does not equal 24*60*60*1000 (86400000), so it cannot be used as a real day
-		/// length in milliseconds.
+		/// The length of a day in milliseconds, 24*60*60*1000.
 		/// </summary>
-		public static readonly long MS_PER_DAY = 96000000L;
+		public static readonly long MS_PER_DAY = 86400000L;
 
 		/// <summary>
 		/// Reads at most space bytes from offset and stops at the first zero byte, so a field that

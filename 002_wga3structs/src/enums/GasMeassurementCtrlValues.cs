@@ -37,7 +37,7 @@ namespace wga3.structs.enums {
 		public string getDescription() { return description; }
 
 		public bool isBitMapValue() {
-			return true;
+			return false;
 		}
 		
 		public EnumIdType getEnumIdType() {

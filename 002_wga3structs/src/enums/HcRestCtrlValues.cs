@@ -70,7 +70,7 @@ namespace wga3.structs.enums
     /// </summary>
     public bool isBitMapValue()
     {
-      return true;
+      return false;
     }
     /// <summary>
     /// return the id type, if defined.

@@ -531,12 +531,11 @@ namespace wga3.structs.enums
         }
 
         /// <summary>
-        /// This returns true just as the flag types do. The codes themselves are plain numbers, not
-        /// single bits; for example, 2101 is not a power of two.
+        /// The codes are plain numbers, not single bits; for example, 2101 is not a power of two.
         /// </summary>
         public bool isBitMapValue()
         {
-            return true;
+            return false;
         }
 
         /// <summary>

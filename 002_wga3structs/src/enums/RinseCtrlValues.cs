@@ -89,12 +89,11 @@ namespace wga3.structs.enums
         }
 
         /// <summary>
-        /// This returns true although the ids 0, 1 and 2 are exclusive commands and are not meant
-        /// to be combined.
+        /// The ids 0, 1 and 2 are exclusive commands and are not meant to be combined.
         /// </summary>
         public bool isBitMapValue()
         {
-            return true;
+            return false;
         }
 
         public EnumIdType getEnumIdType()

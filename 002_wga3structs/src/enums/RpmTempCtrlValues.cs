@@ -90,7 +90,7 @@ namespace wga3.structs.enums
 
         public bool isBitMapValue()
         {
-            return true;
+            return false;
         }
 
         public EnumIdType getEnumIdType()

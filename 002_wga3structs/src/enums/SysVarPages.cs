@@ -182,11 +182,11 @@ namespace wga3.structs.enums
         }
 
         /// <summary>
-        /// Every page reports true, the same for all entries regardless of id.
+        /// Page ids are plain numbers, so every page reports false.
         /// </summary>
         public bool isBitMapValue()
         {
-            return true;
+            return false;
         }
 
         /// <summary>

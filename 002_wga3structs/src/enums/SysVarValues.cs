@@ -207,11 +207,11 @@ namespace wga3.structs.enums
         }
 
         /// <summary>
-        /// Returns true for every value entry, identical across the class.
+        /// Returns false for every value entry, identical across the class.
         /// </summary>
         public bool isBitMapValue()
         {
-            return true;
+            return false;
         }
 
         /// <summary>

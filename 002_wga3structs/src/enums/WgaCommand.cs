@@ -256,9 +256,9 @@ namespace wga3.structs.enums
 		public string getMnemonic() { return mnemonic; }
 		public string getDescription() { return description; }
 		/// <summary>
-		/// Returns true for every command regardless of its code.
+		/// Returns false for every command regardless of its code.
 		/// </summary>
-		public bool isBitMapValue() { return true; }
+		public bool isBitMapValue() { return false; }
 
 		/// <summary>
 		/// Hex8 marks the ids as 8-bit values shown in hex. All codes here lie in 0x10 to 0x9f.

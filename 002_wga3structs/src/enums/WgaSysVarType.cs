@@ -68,7 +68,7 @@ namespace wga3.structs.enums
 		public int getID() { return id; }
 		public string getMnemonic() { return mnemonic; }
 		public string getDescription() { return description; }
-		public bool isBitMapValue() { return true; }
+		public bool isBitMapValue() { return false; }
 
 		public EnumIdType getEnumIdType()
 		{

@@ -97,7 +97,7 @@ namespace wga3.structs.enums
 
         public bool isBitMapValue()
         {
-            return true;
+            return false;
         }
 
         public wga3.structs.ui.EnumIdType getEnumIdType()

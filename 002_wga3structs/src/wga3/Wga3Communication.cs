@@ -412,9 +412,8 @@ namespace wga3
 					case COMMUNICATION_Serial:
 						try
 						{
-							// Reads up to 1000 bytes and waits at most 2000 ms. The timeout
-							// parameter is not passed on.
-							result=serial_port.read(1000, 2000);
+							// Reads up to 1000 bytes and waits at most timeout ms.
+							result=serial_port.read(1000, timeout);
 						}
 						catch (SerialCommunicationException ex)
 						{

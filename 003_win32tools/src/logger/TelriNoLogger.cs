@@ -2122,10 +2122,15 @@ public class TelriNoLogger
 	*/
     private static string getOptionalEscapedThreadName()
     {
-        // Thread names can be null or hold any text, so they pass through the same escaping check
-        // as the other plain fields.
-        return escapeOptional(
-            System.Threading.Thread.CurrentThread.Name);
+        // Thread names can be null or hold any text, so they are escaped where needed, but without
+        // escapeOptional's error record: that record holds the thread name again.
+        string name = System.Threading.Thread.CurrentThread.Name;
+        if (needsEscapes(name) == false)
+            return name;
+        System.Text.StringBuilder s2 =
+            new System.Text.StringBuilder();
+        LogSerializerTools.writeString(s2, name);
+        return s2.ToString();
     }
 
 	/**

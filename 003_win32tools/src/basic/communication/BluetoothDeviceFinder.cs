@@ -138,8 +138,11 @@ namespace basic.communication
                                 // Each radio handle is closed after its devices are listed,
                                 // separately from the find handle closed below.
                                 HANDLE radio_handle = HANDLE.create((uint) param_radio_handle.getElement(0));
-                                this.addBluetoothDevices(radio_handle, result, find_only_remembered, delete_remembered_macs, timeout_ms);
-                                this.kernel.closeHandle(radio_handle);
+                                try {
+                                    this.addBluetoothDevices(radio_handle, result, find_only_remembered, delete_remembered_macs, timeout_ms);
+                                } finally {
+                                    this.kernel.closeHandle(radio_handle);
+                                }
                             }
 
                             // hole naechsten Radio

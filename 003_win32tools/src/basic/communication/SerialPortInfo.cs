@@ -229,7 +229,7 @@ namespace basic.communication {
 
             sb.Append("DRIVER:");
             // A null driver class throws a NullReferenceException here.
-            sb.Append(port.getDriverClass().FullName);
+            sb.Append(port.getDriverClass().AssemblyQualifiedName);
             sb.Append("\n");
 
             return sb.ToString();
@@ -276,7 +276,7 @@ namespace basic.communication {
                     } else if (line.StartsWith("BAUD:")) {
                         baud_rate = int.Parse(line.Substring(5));
                     } else if (line.StartsWith("DRIVER:")) {
-                        // The type is resolved from its full name and accepted only if it is a
+                        // The type is resolved from its name and accepted only if it is a
                         // SerialCommunicationDriver. Otherwise, or if it cannot be resolved,
                         // driver stays null.
                         Type found_driver = System.Type.GetType(line.Substring(7));

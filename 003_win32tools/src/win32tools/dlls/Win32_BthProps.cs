@@ -38,13 +38,13 @@ namespace win32tools.dlls
       return BOOL.createFromFnResult(retVal);
     } // bluetoothFindRadioClose
     [DllImport("bthprops.cpl", SetLastError=true)]
-    private static extern uint BluetoothGetRadioInfoW(uint hRadio,uint pRadioInfo);
+    private static extern uint BluetoothGetRadioInfo(uint hRadio,uint pRadioInfo);
     /// <summary>
     /// The structure behind pRadioInfo must carry its size field before the call; the DWORD result
     /// is an error code, zero meaning success.
     /// </summary>
     public  DWORD bluetoothGetRadioInfo(HANDLE hRadio,P_BLUETOOTH_RADIO_INFO pRadioInfo) {
-      uint retVal=BluetoothGetRadioInfoW(convPar(hRadio),convPar(pRadioInfo));
+      uint retVal=BluetoothGetRadioInfo(convPar(hRadio),convPar(pRadioInfo));
       return DWORD.createFromFnResult(retVal);
     } // bluetoothGetRadioInfo
     [DllImport("bthprops.cpl", SetLastError=true)]

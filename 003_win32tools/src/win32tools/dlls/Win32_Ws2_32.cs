@@ -37,7 +37,7 @@ namespace win32tools.dlls
     /// LUP_FLUSHCACHE makes a device lookup do a fresh inquiry instead of returning cached results,
     /// which is much slower.
     /// </summary>
-    public const uint LUP_FLUSHCACHE=0x2000;
+    public const uint LUP_FLUSHCACHE=0x1000;
 
     /// <summary>
     /// BT_PORT_ANY lets bind pick a free channel; it is UInt32.MaxValue, the same bits as

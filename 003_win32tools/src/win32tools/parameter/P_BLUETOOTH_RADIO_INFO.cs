@@ -74,7 +74,7 @@ namespace win32tools.parameter
 		public String get_szName()
 		{
 			// 16 plus 248 chars of two bytes each ends at 512, where ulClassOfDevice starts.
-			return doPeekStringUnicode(adr, 16, 252);
+			return doPeekStringUnicode(adr, 16, 248);
 		}
 		public Int32 get_ulClassofDevice()
 		{

@@ -269,9 +269,8 @@ namespace win32tools.parameter
 		{
 			checkNullPointer(structureName);
 
-			// This bound is one byte stricter than the one in getBooleanWordAt: with size 4, only
-			// elements 0 and 1 pass, so a word in the last two bytes cannot be read here.
-			if ((element<0) || (element>=size-2)) throw new WinException(-1104);
+			// With size 4, start offsets 0 to 2 pass, and 2+2 bytes ends exactly at the buffer end.
+			if ((element<0) || (element>=size-1)) throw new WinException(-1104);
 
 			return Win32Base.doPeekWord(adr,element);
 		}
@@ -284,7 +283,7 @@ namespace win32tools.parameter
 		{
 			checkNullPointer(structureName);
 
-			if ((element<0) || (element>=size-2)) throw new WinException(-1104);
+			if ((element<0) || (element>=size-1)) throw new WinException(-1104);
 
 			Win32Base.doPokeWord(adr,element,value);
 		}
@@ -342,10 +341,10 @@ namespace win32tools.parameter
 		{
 			checkNullPointer(structureName);
 
-			// The text plus its null byte must end strictly before size: with size 10 and text
-			// "abc", element 0 to 5 pass. Text.Length counts characters, which may not equal the
+			// The text plus its null byte must end at or before size: with size 10 and text
+			// "abc", element 0 to 6 pass. Text.Length counts characters, which may not equal the
 			// ANSI byte count.
-			if ((element<0) || (element>=size-text.Length-1)) throw new WinException(-1104);
+			if ((element<0) || (element>size-text.Length-1)) throw new WinException(-1104);
 
 			Win32Base.doPokeStringAnsi(adr,element,text,true);
 		}

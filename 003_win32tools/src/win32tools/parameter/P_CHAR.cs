@@ -105,9 +105,9 @@ namespace win32tools.parameter
 			if (data==null) throw new WinException(-1103);
 
 			int sourceSize=data.Length;
-			// elementCount is unsigned, so data.Length is compared as a long; elementCount 0 gives
-			// uint 4294967295 for elementCount-1, and any text passes this check.
-			if (sourceSize>elementCount-1) throw new WinException(-1100);
+			// elementCount is unsigned, so data.Length is compared as a long; the text needs one
+			// element more for its terminator, so elementCount 0 takes no text at all.
+			if (sourceSize>=elementCount) throw new WinException(-1100);
 
 			P_CHAR me=new P_CHAR();
 			me.allocMemory(elementCount);
