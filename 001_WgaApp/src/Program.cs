@@ -17,8 +17,7 @@ namespace WgaApp
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            // The argument 1 matches LANGUAGE_DE in Localisation, so the window starts in German
-            // if MainForm passes it through.
+            // The argument 1 matches LANGUAGE_DE in Localisation, so the window starts in German.
             Application.Run(new MainForm(1));
         }
     }

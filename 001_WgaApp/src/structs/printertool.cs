@@ -26,7 +26,7 @@ namespace WgaApp.structs
         /// </summary>
         public static float mmToPoint(float mm)
         {
-            return (float)((((mm) / 25.4)) * 72);
+            return (float)(mm / 25.4 * 72);
         }
 
         public void setFont(Font font)
