@@ -130,7 +130,7 @@ namespace WgaApp {
             
             // The handler is attached only after every control has a Tag; an earlier resize would
             // find no size info.
-            Resize += (object param0, EventArgs param1) => {
+            Resize += (object sender, EventArgs e) => {
                 rescaleUI();
             };
 
@@ -278,7 +278,7 @@ namespace WgaApp {
                         
                         //switch from main thread to subthread and unsafe/non-sync calls to safe/sync-calls
                         // BeginInvoke: stopMeasurement may be waiting on the UI thread for this loop to end.
-                        BeginInvoke(new MethodInvoker(() => startContinousMeasurement_inner2(messwerte)));
+                        BeginInvoke(new MethodInvoker(() => showMeasurementValues(messwerte)));
                     }
                     //AND PAUSE SO THE MAIN-THREAD CAN DO STUFF....
                     Thread.Sleep(500);
@@ -297,7 +297,7 @@ namespace WgaApp {
         /// Live readings are shown only when the device flags them valid; otherwise every value
         /// shows "---" except the engine temperature, which is still shown when it is in range.
         /// </summary>
-        protected void startContinousMeasurement_inner2(MeassuringValuesGas messwerte) {
+        protected void showMeasurementValues(MeassuringValuesGas messwerte) {
             if(continiousMeassurment_stopped) {
                 return;
             }

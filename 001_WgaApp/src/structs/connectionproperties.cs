@@ -41,12 +41,12 @@ namespace WgaApp.structs
 
         public void load()
         {
-            StreamReader trash = new StreamReader(configFile);
+            StreamReader reader = new StreamReader(configFile);
             try
             {
                 // Only the first line is read; an empty file makes ReadLine return null and the
                 // error is only logged.
-                mac_adr = trash.ReadLine().Trim();
+                mac_adr = reader.ReadLine().Trim();
 
             }
             catch (Exception e)
@@ -55,17 +55,17 @@ namespace WgaApp.structs
             }
             finally
             {
-                trash.Close();
+                reader.Close();
             }
         }
 
         public void write()
         {
             // Overwrites the whole file with the single address line.
-            StreamWriter trash = new StreamWriter(configFile);
+            StreamWriter writer = new StreamWriter(configFile);
             try
             {
-                trash.WriteLine(mac_adr);
+                writer.WriteLine(mac_adr);
             }
             catch (Exception e)
             {
@@ -73,7 +73,7 @@ namespace WgaApp.structs
             }
             finally
             {
-                trash.Close();
+                writer.Close();
             }
         }
     }

@@ -24,20 +24,17 @@ namespace WgaApp.ui
             ctrl.Enabled = enabled;
         }
 
-        /// <summary>
-        /// The enabled parameter here sets Visible.
-        /// </summary>
-        public static void setVisible(Control ctrl, bool enabled)
+        public static void setVisible(Control ctrl, bool visible)
         {
             ctrl.Invoke((MethodInvoker)delegate
             {
-                setVisibleI(ctrl, enabled);
+                setVisibleI(ctrl, visible);
             });
         }
 
-        private static void setVisibleI(Control ctrl, bool enabled)
+        private static void setVisibleI(Control ctrl, bool visible)
         {
-            ctrl.Visible = enabled;
+            ctrl.Visible = visible;
         }
 
         public static void setText(Control ctrl, string txt)
