@@ -10,8 +10,8 @@ namespace wga3.structs.values
         public BootloaderStatus(byte[] data)
         {
             string classname = this.GetType().Name;
-            int pos = WgaTools.checkWgaMessageForErrorCodes(classname, data);
-            WgaTools.checkWgaMessageForMissingBytes(classname, pos, 8);
+            int byteCount = WgaTools.checkWgaMessageForErrorCodes(classname, data);
+            WgaTools.checkWgaMessageForMissingBytes(classname, byteCount, 8);
 
             // 4 bytes, high byte first, at offsets 2 to 5. It is followed by a 2-byte error word
             // at 6 and 7, which is why 8 bytes are required.

@@ -28,10 +28,10 @@ namespace wga3.structs.values
         public ChecksumValues(byte[] data)
         {
             string classname = this.GetType().Name;
-            int pos = WgaTools.checkWgaMessageForErrorCodes(classname, data);
+            int byteCount = WgaTools.checkWgaMessageForErrorCodes(classname, data);
             // Offsets 2 to 18 hold address(4), length(4), seed(4), invert(1) and CRC(4), all high
             // byte first, which adds up to 19 bytes.
-            WgaTools.checkWgaMessageForMissingBytes(classname, pos, 19);
+            WgaTools.checkWgaMessageForMissingBytes(classname, byteCount, 19);
 
             this.address = WgaBinaryTools_HiByteFirst.byteArrayToInt(data, 2);
             this.length = WgaBinaryTools_HiByteFirst.byteArrayToInt(data, 6);

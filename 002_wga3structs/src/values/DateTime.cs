@@ -16,10 +16,10 @@ namespace wga3.structs.values
         public DateTime(byte[] data)
         {
             string classname = this.GetType().Name;
-            int pos = WgaTools.checkWgaMessageForErrorCodes(classname, data);
+            int byteCount = WgaTools.checkWgaMessageForErrorCodes(classname, data);
             // Layout: date int (2 to 5), time int (6 to 9), then 10-byte date text and 8-byte time
             // text (10 to 27), 28 bytes in all.
-            WgaTools.checkWgaMessageForMissingBytes(classname, pos, 28);
+            WgaTools.checkWgaMessageForMissingBytes(classname, byteCount, 28);
 
             this.dateValue = WgaBinaryTools_HiByteFirst.byteArrayToInt(data, 2);
             this.timeValue = WgaBinaryTools_HiByteFirst.byteArrayToInt(data, 6);

@@ -12,8 +12,8 @@ namespace wga3.structs.values {
 		/// </summary>
 		public DisplaySettings(byte[] data) {
 			string className = GetType().Name;
-			int startIndex = WgaTools.checkWgaMessageForErrorCodes(className, data);
-			WgaTools.checkWgaMessageForMissingBytes(className, startIndex, 4);
+			int byteCount = WgaTools.checkWgaMessageForErrorCodes(className, data);
+			WgaTools.checkWgaMessageForMissingBytes(className, byteCount, 4);
 
 			contrast = data[2];
 			brightness = data[3];

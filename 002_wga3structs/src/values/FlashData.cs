@@ -14,8 +14,8 @@ namespace wga3.structs.values {
 		/// <param name="data"></param>
 		public FlashData(byte[] data) {
 			string className = GetType().Name;
-			int startIndex = WgaTools.checkWgaMessageForErrorCodes(className, data);
-			WgaTools.checkWgaMessageForMissingBytes(className, startIndex, 134);
+			int byteCount = WgaTools.checkWgaMessageForErrorCodes(className, data);
+			WgaTools.checkWgaMessageForMissingBytes(className, byteCount, 134);
 			this.address = WgaBinaryTools_HiByteFirst.byteArrayToInt(data, 2);
 			this.block_data = WgaBinaryTools_HiByteFirst.byteArrayToByteArray(data, 6, 128);
 		}

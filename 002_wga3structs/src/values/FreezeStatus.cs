@@ -19,8 +19,8 @@ namespace wga3.structs.values {
 		/// <param name="data"></param>
 		public FreezeStatus(byte[] data) {
 			string className = GetType().Name;
-			int startIndex = WgaTools.checkWgaMessageForErrorCodes(className, data);
-			WgaTools.checkWgaMessageForMissingBytes(className, startIndex, 20);
+			int byteCount = WgaTools.checkWgaMessageForErrorCodes(className, data);
+			WgaTools.checkWgaMessageForMissingBytes(className, byteCount, 20);
 			int control_id = WgaBinaryTools_HiByteFirst.byteArrayToWord(data, 2);
 			this.control = FreezeCtrlValues.getItemForId(control_id);
 			// The control id is mapped first so checkWgaMessageForInvalidControl can reject ids

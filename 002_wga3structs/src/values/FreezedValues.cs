@@ -123,8 +123,8 @@ namespace wga3.structs.values {
 		/// <param name="data"></param>
 		public FreezedValues(byte[] data) {
 			string className = GetType().Name;
-			int startIndex = WgaTools.checkWgaMessageForErrorCodes(className, data);
-			WgaTools.checkWgaMessageForMissingBytes(className, startIndex, 50, true);
+			int byteCount = WgaTools.checkWgaMessageForErrorCodes(className, data);
+			WgaTools.checkWgaMessageForMissingBytes(className, byteCount, 50, true);
 			this.globalStatus = WgaBinaryTools_HiByteFirst.byteArrayToInt(data, 2);
 			this.freezeStatus = WgaBinaryTools_HiByteFirst.byteArrayToInt(data, 6);
 			this.messStatus = WgaBinaryTools_HiByteFirst.byteArrayToInt(data, 10);
@@ -154,7 +154,7 @@ namespace wga3.structs.values {
 			if (this.errCount > 0) {
 				// Length is checked again once the count is known, e.g. 3 errors require 56 bytes;
 				// with 0 errors errCodes stays an empty array.
-				WgaTools.checkWgaMessageForMissingBytes(className, startIndex, 50 + (2 * this.errCount));
+				WgaTools.checkWgaMessageForMissingBytes(className, byteCount, 50 + (2 * this.errCount));
 				int offset = 50;
 				for (int i = 0; i < this.errCount; i++) {
 					this.errCodes[i] = WgaBinaryTools_HiByteFirst.byteArrayToWord(data, offset);

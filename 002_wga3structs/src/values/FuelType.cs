@@ -17,8 +17,8 @@ namespace wga3.structs.values {
 
 		public FuelType(byte[] data) {
 			string className = GetType().Name;
-			int startIndex = WgaTools.checkWgaMessageForErrorCodes(className, data);
-			WgaTools.checkWgaMessageForMissingBytes(className, startIndex, 3);
+			int byteCount = WgaTools.checkWgaMessageForErrorCodes(className, data);
+			WgaTools.checkWgaMessageForMissingBytes(className, byteCount, 3);
 
 			int status = data[2] & 0xff;
 			this.value = FuelTypeValues.getItemForId(status);

@@ -19,8 +19,8 @@ namespace wga3.structs.values {
 		/// <param name="data"></param>
 		public GasMeassurementStatus(byte[] data) {
 			string className = GetType().Name;
-			int startIndex = WgaTools.checkWgaMessageForErrorCodes(className, data);
-			WgaTools.checkWgaMessageForMissingBytes(className, startIndex, 16);
+			int byteCount = WgaTools.checkWgaMessageForErrorCodes(className, data);
+			WgaTools.checkWgaMessageForMissingBytes(className, byteCount, 16);
 			int control_id = WgaBinaryTools_HiByteFirst.byteArrayToWord(data, 2);
 			this.control = GasMeassurementCtrlValues.getItemForId(control_id);
 			// The control id must map to a GasMeassurementCtrlValues item, otherwise the message

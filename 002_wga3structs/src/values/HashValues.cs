@@ -16,9 +16,9 @@ namespace wga3.structs.values
 	{
 	    //analog zu checkWgaMessageForMissingBytes
 	    string struc = GetType().Name;
-	    int pos = WgaTools.checkWgaMessageForErrorCodes(struc, data);
+	    int byteCount = WgaTools.checkWgaMessageForErrorCodes(struc, data);
 	    // Offsets 2 through 41 are read below, so 42 bytes are required before parsing starts.
-	    WgaTools.checkWgaMessageForMissingBytes(struc, pos, 42);
+	    WgaTools.checkWgaMessageForMissingBytes(struc, byteCount, 42);
 
 	    this.address = WgaBinaryTools_HiByteFirst.byteArrayToInt(data, 2);
 	    this.length = WgaBinaryTools_HiByteFirst.byteArrayToInt(data, 6);

@@ -22,9 +22,9 @@ namespace wga3.structs.values
 	{
 	    //analog zu checkWgaMessageForMissingBytes
 	    string struc = GetType().Name;
-	    int pos = WgaTools.checkWgaMessageForErrorCodes(struc, data);
+	    int byteCount = WgaTools.checkWgaMessageForErrorCodes(struc, data);
 	    // The last field (o2) spans offsets 16 and 17, so 18 bytes are required.
-	    WgaTools.checkWgaMessageForMissingBytes(struc, pos, 18);
+	    WgaTools.checkWgaMessageForMissingBytes(struc, byteCount, 18);
 
 	    int controlId = WgaBinaryTools_HiByteFirst.byteArrayToWord(data, 2);
 	    this.control = HcRestCtrlValues.getItemForId(controlId);

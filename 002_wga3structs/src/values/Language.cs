@@ -15,9 +15,9 @@ namespace wga3.structs.values
 	{
 	    //analog zu checkWgaMessageForMissingBytes
 	    string struc = this.GetType().Name;
-	    int pos = WgaTools.checkWgaMessageForErrorCodes(struc, data);
+	    int byteCount = WgaTools.checkWgaMessageForErrorCodes(struc, data);
 	    // Only the id word at offsets 2 and 3 follows the header, so 4 bytes are needed.
-	    WgaTools.checkWgaMessageForMissingBytes(struc, pos, 4);
+	    WgaTools.checkWgaMessageForMissingBytes(struc, byteCount, 4);
 
 	    int id = WgaBinaryTools_HiByteFirst.byteArrayToWord(data, 2);
 	    this.value = LanguageValues.getItemForId(id);

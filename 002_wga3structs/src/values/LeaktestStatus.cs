@@ -21,9 +21,9 @@ namespace wga3.structs.values
 	{
 	    //analog zu checkWgaMessageForMissingBytes
 	    string struc = GetType().Name;
-	    int pos = WgaTools.checkWgaMessageForErrorCodes(struc, data);
+	    int byteCount = WgaTools.checkWgaMessageForErrorCodes(struc, data);
 	    // The pressure after the pump ends at offset 15, so 16 bytes are required.
-	    WgaTools.checkWgaMessageForMissingBytes(struc, pos, 16);
+	    WgaTools.checkWgaMessageForMissingBytes(struc, byteCount, 16);
 
 	    int controlId = WgaBinaryTools_HiByteFirst.byteArrayToWord(data, 2);
 	    this.control = LeaktestCtrlValues.getItemForId(controlId);

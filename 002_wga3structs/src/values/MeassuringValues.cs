@@ -10,8 +10,8 @@ namespace wga3.structs.values
         public MeassuringValuesGas(byte[] data)
         {
             string logIdentifier = GetType().Name;
-            int errCode = WgaTools.checkWgaMessageForErrorCodes(logIdentifier, data);
-            WgaTools.checkWgaMessageForMissingBytes(logIdentifier, errCode, 46, true);
+            int byteCount = WgaTools.checkWgaMessageForErrorCodes(logIdentifier, data);
+            WgaTools.checkWgaMessageForMissingBytes(logIdentifier, byteCount, 46, true);
 
             globalStatus = WgaBinaryTools_HiByteFirst.byteArrayToInt(data, 2);
             messStatus = WgaBinaryTools_HiByteFirst.byteArrayToInt(data, 6);
@@ -46,7 +46,7 @@ namespace wga3.structs.values
             {
                 // The length check waits until errCount is known; the reply must then hold two
                 // bytes per code after offset 46, e.g. 3 codes need 46 + 6 = 52 bytes.
-                WgaTools.checkWgaMessageForMissingBytes(logIdentifier, errCode, 46 + 2 * errCount);
+                WgaTools.checkWgaMessageForMissingBytes(logIdentifier, byteCount, 46 + 2 * errCount);
                 int offset = 46;
                 for (int i = 0; i < errCount; i++)
                 {
@@ -139,8 +139,8 @@ namespace wga3.structs.values
         public MeassuringValuesRpmTemp(byte[] data)
         {
             string logIdentifier = GetType().Name;
-            int errCode = WgaTools.checkWgaMessageForErrorCodes(logIdentifier, data);
-            WgaTools.checkWgaMessageForMissingBytes(logIdentifier, errCode, 14);
+            int byteCount = WgaTools.checkWgaMessageForErrorCodes(logIdentifier, data);
+            WgaTools.checkWgaMessageForMissingBytes(logIdentifier, byteCount, 14);
 
             globalStatus = WgaBinaryTools_HiByteFirst.byteArrayToInt(data, 2);
             rpmTempStatus = WgaBinaryTools_HiByteFirst.byteArrayToInt(data, 6);
@@ -179,8 +179,8 @@ namespace wga3.structs.values
         public MemoryData(byte[] data)
         {
             string logIdentifier = GetType().Name;
-            int errCode = WgaTools.checkWgaMessageForErrorCodes(logIdentifier, data);
-            WgaTools.checkWgaMessageForMissingBytes(logIdentifier, errCode, 8, true);
+            int byteCount = WgaTools.checkWgaMessageForErrorCodes(logIdentifier, data);
+            WgaTools.checkWgaMessageForMissingBytes(logIdentifier, byteCount, 8, true);
 
             address = WgaBinaryTools_HiByteFirst.byteArrayToInt(data, 2);
             int val_len = WgaBinaryTools_HiByteFirst.byteArrayToWord(data, 6);
@@ -189,7 +189,7 @@ namespace wga3.structs.values
             // runs only after the header has been read; e.g. 16 value bytes need 8 + 16 = 24
             // bytes.
             int min_data_len = 8 + val_len;
-            WgaTools.checkWgaMessageForMissingBytes(logIdentifier, errCode, min_data_len);
+            WgaTools.checkWgaMessageForMissingBytes(logIdentifier, byteCount, min_data_len);
             value = WgaBinaryTools_HiByteFirst.byteArrayToByteArray(data, 8, val_len);
         }
 
@@ -220,8 +220,8 @@ namespace wga3.structs.values
         public Messages(byte[] data)
         {
             string logIdentifier = GetType().Name;
-            int errCode = WgaTools.checkWgaMessageForErrorCodes(logIdentifier, data);
-            WgaTools.checkWgaMessageForMissingBytes(logIdentifier, errCode, 4, true);
+            int byteCount = WgaTools.checkWgaMessageForErrorCodes(logIdentifier, data);
+            WgaTools.checkWgaMessageForMissingBytes(logIdentifier, byteCount, 4, true);
 
             // Any nonzero byte counts as true.
             deletedMessages = (data[2] != 0);
@@ -231,7 +231,7 @@ namespace wga3.structs.values
             if (errCount > 0)
             {
                 // Each code is two bytes, so 5 codes need 4 + 10 = 14 bytes.
-                WgaTools.checkWgaMessageForMissingBytes(logIdentifier, errCode, 4 + 2 * errCount);
+                WgaTools.checkWgaMessageForMissingBytes(logIdentifier, byteCount, 4 + 2 * errCount);
                 int offset = 4;
                 for (int i = 0; i < errCount; i++)
                 {
@@ -271,8 +271,8 @@ namespace wga3.structs.values
         public PICVersionInfo(byte[] data)
         {
             string logIdentifier = GetType().Name;
-            int errCode = WgaTools.checkWgaMessageForErrorCodes(logIdentifier, data);
-            WgaTools.checkWgaMessageForMissingBytes(logIdentifier, errCode, 11);
+            int byteCount = WgaTools.checkWgaMessageForErrorCodes(logIdentifier, data);
+            WgaTools.checkWgaMessageForMissingBytes(logIdentifier, byteCount, 11);
 
             data_complete = (data[2] != 0) ? true : false;
             bootloader_version = WgaBinaryTools_HiByteFirst.byteArrayToWord(data, 3);
@@ -317,8 +317,8 @@ namespace wga3.structs.values
         public RinseStatus(byte[] data)
         {
             string logIdentifier = GetType().Name;
-            int errCode = WgaTools.checkWgaMessageForErrorCodes(logIdentifier, data);
-            WgaTools.checkWgaMessageForMissingBytes(logIdentifier, errCode, 18);
+            int byteCount = WgaTools.checkWgaMessageForErrorCodes(logIdentifier, data);
+            WgaTools.checkWgaMessageForMissingBytes(logIdentifier, byteCount, 18);
 
             int controlValue = WgaBinaryTools_HiByteFirst.byteArrayToWord(data, 2);
             // The id is looked up first and then passed, together with the raw value, to the

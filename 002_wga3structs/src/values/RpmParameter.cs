@@ -332,7 +332,7 @@ namespace wga3.structs.values
         /// </summary>
         public string createLogData(int indent)
         {
-            int varindent = checked(indent + 2);
+            int varindent = indent + 2;
 
             WgaValueDescriptionBuilder buf = new WgaValueDescriptionBuilder();
 

@@ -17,8 +17,8 @@ namespace wga3.structs.values
         public RpmTempStatus(byte[] data)
         {
             string dataTypeName = this.GetType().Name;
-            int errcode = WgaTools.checkWgaMessageForErrorCodes(dataTypeName, data);
-            WgaTools.checkWgaMessageForMissingBytes(dataTypeName, errcode, 16);
+            int byteCount = WgaTools.checkWgaMessageForErrorCodes(dataTypeName, data);
+            WgaTools.checkWgaMessageForMissingBytes(dataTypeName, byteCount, 16);
 
             // The control word must map to a known RpmTempCtrlValues entry, or the check throws.
             int control_value = WgaBinaryTools_HiByteFirst.byteArrayToWord(data, 2);
@@ -34,7 +34,7 @@ namespace wga3.structs.values
 
         public string createLogData(int indent)
         {
-            int varindent = checked(indent + 2);
+            int varindent = indent + 2;
 
             WgaValueDescriptionBuilder buf = new WgaValueDescriptionBuilder();
 
@@ -42,7 +42,7 @@ namespace wga3.structs.values
             buf.appendValue(varindent, "control", control);
             buf.appendValue(varindent, "rpmtempStatus", "0b" + WgaTools.formatBin32(rpmtempStatus));
             RpmTempStatusDetails rpmtempStatusDetails = new RpmTempStatusDetails(rpmtempStatus);
-            buf.append(rpmtempStatusDetails.createLogData(checked(indent + 4), true));
+            buf.append(rpmtempStatusDetails.createLogData(indent + 4, true));
             buf.appendValue(varindent, "pc", pc);
             buf.appendValue(varindent, "retCode", retCode);
             buf.appendValue(varindent, "globalStatus", "0b" + WgaTools.formatBin32(globalStatus));

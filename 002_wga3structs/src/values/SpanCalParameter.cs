@@ -36,8 +36,8 @@ namespace wga3.structs.values
         public SpanCalParameter(byte[] data)
         {
             string dataTypeName = this.GetType().Name;
-            int errcode = WgaTools.checkWgaMessageForErrorCodes(dataTypeName, data);
-            WgaTools.checkWgaMessageForMissingBytes(dataTypeName, errcode, 8);
+            int byteCount = WgaTools.checkWgaMessageForErrorCodes(dataTypeName, data);
+            WgaTools.checkWgaMessageForMissingBytes(dataTypeName, byteCount, 8);
 
             // Values are read as signed shorts, so raw values above 32767 come back negative.
             this.pruefgasCo = WgaBinaryTools_HiByteFirst.byteArrayToShort(data, 2);
@@ -62,7 +62,7 @@ namespace wga3.structs.values
 
         public string createLogData(int indent)
         {
-            int varindent = checked(indent + 2);
+            int varindent = indent + 2;
 
 
             WgaValueDescriptionBuilder buf = new WgaValueDescriptionBuilder();

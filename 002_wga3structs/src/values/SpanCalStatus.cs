@@ -24,8 +24,8 @@ namespace wga3.structs.values
         public SpanCalStatus(byte[] data)
         {
             string dataTypeName = this.GetType().Name;
-            int errcode = WgaTools.checkWgaMessageForErrorCodes(dataTypeName, data);
-            WgaTools.checkWgaMessageForMissingBytes(dataTypeName, errcode, 32);
+            int byteCount = WgaTools.checkWgaMessageForErrorCodes(dataTypeName, data);
+            WgaTools.checkWgaMessageForMissingBytes(dataTypeName, byteCount, 32);
 
             int tempCtrl_value = WgaBinaryTools_HiByteFirst.byteArrayToWord(data, 2);
             this.control = SpanCalCtrlValues.getItemForId(tempCtrl_value);
@@ -90,7 +90,7 @@ namespace wga3.structs.values
 
         public string createLogData(int indent)
         {
-            int varindent = checked(indent + 2);
+            int varindent = indent + 2;
 
 
             WgaValueDescriptionBuilder buf = new WgaValueDescriptionBuilder();
@@ -101,7 +101,7 @@ namespace wga3.structs.values
             buf.appendValue(varindent, "control", control);
             buf.appendValue(varindent, "spancalStatus", "0b" + WgaTools.formatBin32(spancalStatus));
             SpanCalStatusDetails spancalstatusDetails = new SpanCalStatusDetails(spancalStatus);
-            buf.append(spancalstatusDetails.createLogData(checked(indent + 4), true));
+            buf.append(spancalstatusDetails.createLogData(indent + 4, true));
             buf.appendValue(varindent, "pc", pc);
             buf.appendValue(varindent, "retCode", retCode);
             buf.appendValue(varindent, "globalStatus", "0b" + WgaTools.formatBin32(globalStatus));

@@ -36,7 +36,7 @@ global_status = WgaBinaryTools_HiByteFirst.byteArrayToInt(data, 4);
 
 public string createLogData(int indent)
 {
-int i2 = checked(indent + 2);
+int i2 = indent + 2;
 var b2 = new WgaValueDescriptionBuilder();
 
 b2.appendLine(indent, "StandbyStatus: ");
@@ -48,7 +48,7 @@ b2.appendValue(i2, "global_status", "0b" + WgaTools.formatBin32(global_status));
 var gsd = new GlobalStatusDetails(global_status);
 // The bits are indented two steps deeper than the fields, and only the set global status bits are
 // listed.
-b2.append(gsd.createLogData(checked(indent+4), true));
+b2.append(gsd.createLogData(indent+4, true));
 
 return b2.getResult();
 }

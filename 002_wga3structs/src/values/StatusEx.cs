@@ -71,14 +71,14 @@ if (errCount > 0)
 
 public string createLogData(int indent)
 {
-int i2 = checked(indent + 2);
+int i2 = indent + 2;
 var b2 = new WgaValueDescriptionBuilder();
 
 b2.appendLine(indent, "StatusEx: ");
 
 b2.appendValue(i2, "global_status", "0b" + WgaTools.formatBin32(global_status));
 var gsd = new GlobalStatusDetails(global_status);
-b2.append(gsd.createLogData(checked(indent+4), true));
+b2.append(gsd.createLogData(indent+4, true));
 
 b2.appendValue(i2, "mask_stack_used", mask_stack_used);
 b2.appendValue(i2, "errCount", errCount);

@@ -23,9 +23,8 @@ int byteCount = WgaTools.checkWgaMessageForErrorCodes(thisClass, data);
 WgaTools.checkWgaMessageForMissingBytes(thisClass, byteCount, 2+2, true); 
 
 int string_length = WgaBinaryTools_HiByteFirst.byteArrayToWord(data, 2);
-// The sum is checked so that a bad length cannot wrap around. A length of 0 needs only the 4
-// header bytes.
-int requiredBytes = checked(2 + 2 + string_length);
+// A length of 0 needs only the 4 header bytes.
+int requiredBytes = 2 + 2 + string_length;
 WgaTools.checkWgaMessageForMissingBytes(thisClass, byteCount, requiredBytes); 
 value = WgaTools.byteArrayToStringAnsi(data, 4, string_length);
 }
@@ -33,7 +32,7 @@ value = WgaTools.byteArrayToStringAnsi(data, 4, string_length);
 
 public string createLogData(int indent)
 {
-int i2 = checked(indent + 2);
+int i2 = indent + 2;
 var b2 = new WgaValueDescriptionBuilder();
 
 b2.appendLine(indent, "StringValue: ");

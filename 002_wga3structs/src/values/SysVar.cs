@@ -184,8 +184,8 @@ namespace wga3.structs.values
 		public SysVar(byte[] data)
 		{
 			var struct_type_name = this.GetType().Name;
-			var off = WgaTools.checkWgaMessageForErrorCodes(struct_type_name, data);
-			WgaTools.checkWgaMessageForMissingBytes(struct_type_name, off, 24 / 4, true);
+			var byteCount = WgaTools.checkWgaMessageForErrorCodes(struct_type_name, data);
+			WgaTools.checkWgaMessageForMissingBytes(struct_type_name, byteCount, 24 / 4, true);
 			var id = WgaBinaryTools_HiByteFirst.byteArrayToWord(data, 2);
 			// The id and the type are each checked against their enum right after lookup, so the
 			// switch below only sees known codes.

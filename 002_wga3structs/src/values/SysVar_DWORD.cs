@@ -24,10 +24,10 @@ namespace wga3.structs.values
 		public SysVar_DWORD(byte[] data)
 		{
 			var struct_type_name = this.GetType().Name;
-			var off = WgaTools.checkWgaMessageForErrorCodes(struct_type_name, data);
+			var byteCount = WgaTools.checkWgaMessageForErrorCodes(struct_type_name, data);
 			// The answer must carry 8 bytes: two leading bytes, a word block number at 2, and an
 			// int value at 4.
-			WgaTools.checkWgaMessageForMissingBytes(struct_type_name, off, 8);
+			WgaTools.checkWgaMessageForMissingBytes(struct_type_name, byteCount, 8);
 			block_no = WgaBinaryTools_HiByteFirst.byteArrayToWord(data, 2);
 			value = WgaBinaryTools_HiByteFirst.byteArrayToInt(data, 4);
 		}

@@ -89,10 +89,10 @@ namespace wga3.structs.values
 		{
 			var struct_type_name = this.GetType().Name;
 
-			var off = WgaTools.checkWgaMessageForErrorCodes(struct_type_name, data);
+			var byteCount = WgaTools.checkWgaMessageForErrorCodes(struct_type_name, data);
 			// The answer needs 260 bytes: 4 header bytes (with the little-endian index at 2)
 			// followed by the 256-byte record.
-			WgaTools.checkWgaMessageForMissingBytes(struct_type_name, off, 260);
+			WgaTools.checkWgaMessageForMissingBytes(struct_type_name, byteCount, 260);
 
 			this.index = WgaBinaryTools_LowByteFirst.byteArrayToWord(data, 2);
 			this.raw_value = new byte[256];

@@ -22,10 +22,10 @@ namespace wga3.structs.values
         public VersionInfo(byte[] data)
         {
             string type = GetType().Name;
-            int pos = WgaTools.checkWgaMessageForErrorCodes(type, data);
+            int byteCount = WgaTools.checkWgaMessageForErrorCodes(type, data);
             // The fixed header runs up to offset 32: id at 2, checksum at 6, two 10-character
             // dates at 10 and 20, first length at 30.
-            WgaTools.checkWgaMessageForMissingBytes(type, pos, 32, true);
+            WgaTools.checkWgaMessageForMissingBytes(type, byteCount, 32, true);
 			versionID = WgaBinaryTools_HiByteFirst.byteArrayToInt(data, 2);
             checksum = WgaBinaryTools_HiByteFirst.byteArrayToInt(data, 6);
             versionDate = WgaTools.byteArrayToStringAnsi(data, 10, 10);
@@ -34,7 +34,7 @@ namespace wga3.structs.values
             // Needed bytes so far are the 32-byte header, the first text, and the 2-byte length of
             // the second text. Example: len 12 gives 46.
             int chkPos = 32 + len + 2;
-            WgaTools.checkWgaMessageForMissingBytes(type, pos, chkPos, true);
+            WgaTools.checkWgaMessageForMissingBytes(type, byteCount, chkPos, true);
             int off = 32;
             versionID_Text = WgaTools.byteArrayToStringAnsi(data, off, len);
             off += len;
@@ -42,7 +42,7 @@ namespace wga3.structs.values
             off += 2;
             // The final check includes the second text as well.
             chkPos += len2;
-            WgaTools.checkWgaMessageForMissingBytes(type, pos, chkPos);
+            WgaTools.checkWgaMessageForMissingBytes(type, byteCount, chkPos);
             versionText = WgaTools.byteArrayToStringAnsi(data, off, len2);
         }
 

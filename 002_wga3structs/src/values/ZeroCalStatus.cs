@@ -24,10 +24,10 @@ namespace wga3.structs.values
 		public ZeroCalStatus(byte[] data)
 		{
 			string struct_name = GetType().Name;
-			int pos = WgaTools.checkWgaMessageForErrorCodes(struct_name, data);
+			int byteCount = WgaTools.checkWgaMessageForErrorCodes(struct_name, data);
 			// The message needs 13 bytes: control word at 2, status int at 4, words at 8 and 10,
 			// source byte at 12.
-			WgaTools.checkWgaMessageForMissingBytes(struct_name, pos, 13);
+			WgaTools.checkWgaMessageForMissingBytes(struct_name, byteCount, 13);
 			int v_control = WgaBinaryTools_HiByteFirst.byteArrayToWord(data, 2);
 			control = ZeroCalCtrlValues.getItemForId(v_control);
 			// Rejects control values that do not map to a known entry.

@@ -710,10 +710,10 @@ namespace wga3
             string funktionsName = "readVersionBlock";
 
             // check if error code exists
-            int cntrl = WgaTools.checkWgaMessageForErrorCodes(funktionsName, answer_data);
+            int byteCount = WgaTools.checkWgaMessageForErrorCodes(funktionsName, answer_data);
             // The block type is read from answer_data[4], so at least five bytes must be present,
             // and any device error code must be raised before the type is read.
-            WgaTools.checkWgaMessageForMissingBytes(funktionsName, cntrl, 5, true);
+            WgaTools.checkWgaMessageForMissingBytes(funktionsName, byteCount, 5, true);
 
             // resolve block type because F is a logbook entry too!
             char block_type = (char)(answer_data[4] & 0xff);
