@@ -174,17 +174,12 @@ namespace wga3.structs.enums
         {
             if (RpmTriggerLevelVoltageValue.lookup == null)
             {
-                RpmTriggerLevelVoltageValue.lookup = new
-                    Dictionary<int, RpmTriggerLevelVoltageValue>();
-                RpmTriggerLevelVoltageValue[] array =
-                    RpmTriggerLevelVoltageValue.values();
-                for (int i = 0; i < array.Length; i++)
+                RpmTriggerLevelVoltageValue.lookup = new Dictionary<int, RpmTriggerLevelVoltageValue>();
+                foreach (RpmTriggerLevelVoltageValue item in RpmTriggerLevelVoltageValue.values())
                 {
-                    RpmTriggerLevelVoltageValue wgaConstantValue = array[i];
                     // Add, unlike the indexer setter, fails on a repeated id instead of silently
                     // replacing the earlier entry.
-                    RpmTriggerLevelVoltageValue.lookup.Add(wgaConstantValue.id,
-                        wgaConstantValue);
+                    RpmTriggerLevelVoltageValue.lookup.Add(item.id, item);
                 }
             }
 

@@ -103,15 +103,10 @@ namespace wga3.structs.enums
         {
             if (SoftwareVersionIndexValues.lookup == null)
             {
-                SoftwareVersionIndexValues.lookup = new
-                    Dictionary<int, SoftwareVersionIndexValues>();
-                SoftwareVersionIndexValues[] array =
-                    SoftwareVersionIndexValues.values();
-                for (int i = 0; i < array.Length; i++)
+                SoftwareVersionIndexValues.lookup = new Dictionary<int, SoftwareVersionIndexValues>();
+                foreach (SoftwareVersionIndexValues item in SoftwareVersionIndexValues.values())
                 {
-                    SoftwareVersionIndexValues wgaConstantValue = array[i];
-                    SoftwareVersionIndexValues.lookup.Add(
-                        wgaConstantValue.id, wgaConstantValue);
+                    SoftwareVersionIndexValues.lookup.Add(item.id, item);
                 }
             }
 

@@ -103,15 +103,10 @@ namespace wga3.structs.enums
         {
             if (SpanCalCtrlValues.lookup == null)
             {
-                SpanCalCtrlValues.lookup = new
-                    Dictionary<int, SpanCalCtrlValues>();
-                SpanCalCtrlValues[] array =
-                    SpanCalCtrlValues.values();
-                for (int i = 0; i < array.Length; i++)
+                SpanCalCtrlValues.lookup = new Dictionary<int, SpanCalCtrlValues>();
+                foreach (SpanCalCtrlValues item in SpanCalCtrlValues.values())
                 {
-                    SpanCalCtrlValues wgaConstantValue = array[i];
-                    SpanCalCtrlValues.lookup.Add(
-                        wgaConstantValue.id, wgaConstantValue);
+                    SpanCalCtrlValues.lookup.Add(item.id, item);
                 }
             }
 

@@ -245,15 +245,10 @@ namespace wga3.structs.enums
         {
             if (SpanCalStatusValues.lookup == null)
             {
-                SpanCalStatusValues.lookup = new
-                    Dictionary<int, SpanCalStatusValues>();
-                SpanCalStatusValues[] array =
-                    SpanCalStatusValues.values();
-                for (int i = 0; i < array.Length; i++)
+                SpanCalStatusValues.lookup = new Dictionary<int, SpanCalStatusValues>();
+                foreach (SpanCalStatusValues item in SpanCalStatusValues.values())
                 {
-                    SpanCalStatusValues wgaConstantValue = array[i];
-                    SpanCalStatusValues.lookup.Add(
-                        wgaConstantValue.id, wgaConstantValue);
+                    SpanCalStatusValues.lookup.Add(item.id, item);
                 }
             }
 
