@@ -4,8 +4,8 @@ using wga3.structs.enums;
 namespace wga3.structs
 {
 	/// <summary>
-	/// Request or answer message with a 300-byte buffer. Requests are built with 80 and the command
-	/// id. Answers are parsed from the box stream.
+	/// Request or answer message with a 300-byte buffer. Requests are built with channel CHA_WGA32
+	/// and the command id. Answers are parsed from the box stream.
 	/// </summary>
 	public class WGA32Message : DTBMessage
 	{
@@ -14,27 +14,27 @@ namespace wga3.structs
 		/// </summary>
 		private bool isAnswer;
 
-		public WGA32Message(WgaCommand command) : base(300)
+		public WGA32Message(WgaCommand command) : base(DTB_DEFAULT_MESSAGE_SIZE)
 		{
-			initRequest(80, command.id);
+			initRequest(CHA_WGA32, command.id);
 			isAnswer = false;
 		}
 
-		public WGA32Message(WgaCommand command, int wordParam1) : base(300)
+		public WGA32Message(WgaCommand command, int wordParam1) : base(DTB_DEFAULT_MESSAGE_SIZE)
 		{
-			initRequest(80, command.id);
+			initRequest(CHA_WGA32, command.id);
 			appendWord(wordParam1);
 			isAnswer = false;
 		}
 
-		public WGA32Message(WgaCommand command, byte[] data) : base(300)
+		public WGA32Message(WgaCommand command, byte[] data) : base(DTB_DEFAULT_MESSAGE_SIZE)
 		{
-			initRequest(80, command.id);
+			initRequest(CHA_WGA32, command.id);
 			appendBytes(data);
 			isAnswer = false;
 		}
 
-		public WGA32Message(byte[] data) : base(300)
+		public WGA32Message(byte[] data) : base(DTB_DEFAULT_MESSAGE_SIZE)
 		{
 			readFromBoxStream(data);
 			isAnswer = true;
@@ -43,7 +43,7 @@ namespace wga3.structs
 		/// <summary>
 		/// Leaves isAnswer false.
 		/// </summary>
-		public WGA32Message() : base(300)
+		public WGA32Message() : base(DTB_DEFAULT_MESSAGE_SIZE)
 		{
 		}
 

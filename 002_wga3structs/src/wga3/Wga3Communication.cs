@@ -33,11 +33,11 @@ namespace wga3
 		public const int WGA_DTB_DEFAULT_TIMEOUT_CONTINUE_READ=500;
 		
 		/// <summary>
-		/// Constants设置查询结果的通讯类型
+		/// Communication type: no connection
 		/// </summary>
 		public const int COMMUNICATION_Closed=0;
 		/// <summary>
-		/// Constants设置查询结果的通讯类型
+		/// Communication type: serial connection
 		/// </summary>
 		public const int COMMUNICATION_Serial=1;
 		
@@ -84,7 +84,7 @@ namespace wga3
 		
 		/*Communication*/
 		/// <summary>
-		/// 返回串口通信的方式0,没有1正在。
+		/// Returns the communication type: COMMUNICATION_Closed or COMMUNICATION_Serial.
 		/// </summary>
 		/// <returns>int type of the communication</returns>
 
@@ -353,7 +353,7 @@ namespace wga3
                 {
                     throw new WgaException(WgaException.ERR_DATA_NOT_CONSISTENT, "Did not receive 4 header bytes");
                 }
-                if (header_bytes[0] != 0x02)
+                if (header_bytes[0] != DTBMessage.STX_BYTE)
                 {
                     throw new WgaException(WgaException.ERR_DATA_NOT_CONSISTENT, "Leading STX (chr 2) not found in data block");
                 }
