@@ -173,12 +173,12 @@ namespace wga3.structs
         {
             switch (status.id)
             {
-                case 2:
-                case 3:
-                case 5:
+                case WgaStatus._Spuelen:
+                case WgaStatus._NullgasJustierung:
+                case WgaStatus._MeasuringOtto:
                 
-                case 7:
-                case 10:
+                case WgaStatus._HcResidueTest:
+                case WgaStatus._Freezed:
                   return true;
                   
               default:
@@ -599,8 +599,7 @@ namespace wga3.structs
         public void clearStatus()
         {
             this.status = WgaStatus.Unknown;
-            // Convert.ToBoolean(1) is true, so this forces a send.
-            sendChanges(Convert.ToBoolean(1));
+            sendChanges(true);
         }
 
         public void clearErrors()
@@ -610,7 +609,7 @@ namespace wga3.structs
                 errors.Clear();
                 // sendChanges runs while sync_errors is held and calls getErrors, which locks it
                 // again; Monitor locks are re-entrant, so this does not deadlock.
-                sendChanges( Convert.ToBoolean(1));
+                sendChanges(true);
             }
         }
 
@@ -619,7 +618,7 @@ namespace wga3.structs
             lock (sync_warnings)
             {
                 warnings.Clear();
-                sendChanges( Convert.ToBoolean(1));
+                sendChanges(true);
             }
         }
 
@@ -648,7 +647,7 @@ namespace wga3.structs
             {
             infos.Clear();
             }
-            sendChanges( Convert.ToBoolean(1));
+            sendChanges(true);
         }
 
         /// <summary>
@@ -674,7 +673,7 @@ namespace wga3.structs
             }
             if (error != null)
             {
-                sendChanges( Convert.ToBoolean(1));
+                sendChanges(true);
             }
         }
 
@@ -1079,8 +1078,7 @@ namespace wga3.structs
     }
 
     /// <summary>
-    /// Big-endian helpers: the byte at offset is the most significant. Despite their names, loIdx
-    /// and lo2 hold the high bytes here.
+    /// Big-endian helpers: the byte at offset is the most significant.
     /// </summary>
     public class WgaBinaryTools_HiByteFirst
     {
@@ -1093,10 +1091,10 @@ namespace wga3.structs
         {
 	      	// The bytes are widened without sign extension, so each lies in 0..255. Casting to
 	      	// short lets values of 0x8000 and above turn negative, for example 0xFF,0xFE gives -2.
-	      	int loIdx  = source[offset++];
-            int hiIdx  = source[offset];
+	      	int hi  = source[offset++];
+            int lo  = source[offset];
 
-            return (short)((loIdx << 8) + hiIdx);
+            return (short)((hi << 8) + lo);
         }
 
         /// <summary>
@@ -1104,22 +1102,22 @@ namespace wga3.structs
         /// </summary>
         public static int byteArrayToWord(byte[] source, int offset)
         {
-            int loIdx = source[offset++];
-            int hiIdx = source[offset];
+            int hi = source[offset++];
+            int lo = source[offset];
 
-			return (loIdx << 8) + hiIdx;
+			return (hi << 8) + lo;
 		}
 
         public static int byteArrayToInt(byte[] source, int offset)
         {
-            int lo2 = source[offset++];
-            int lo = source[offset++];
+            int hi2 = source[offset++];
             int hi = source[offset++];
-            int hi2 = source[offset];
+            int lo = source[offset++];
+            int lo2 = source[offset];
 
 			// If the first byte is 0x80 or higher, the shift sets the sign bit and the result is
 			// negative.
-			return (lo2 << 24) + (lo << 16) + (hi << 8) + hi2;
+			return (hi2 << 24) + (hi << 16) + (lo << 8) + lo2;
 		}
 
         public static void shortToByteArray(byte[] target, int offset, short i)
@@ -1162,18 +1160,18 @@ namespace wga3.structs
     {
         public static short byteArrayToShort(byte[] source, int offset)
         {
-            int loIdx = source[offset++];
-            int hiIdx = source[offset];
+            int lo = source[offset++];
+            int hi = source[offset];
 
-			return (short)((hiIdx << 8) + loIdx);
+			return (short)((hi << 8) + lo);
 		}
 
         public static int byteArrayToWord(byte[] source, int offset)
         {
-            int loIdx = source[offset++];
-            int hiIdx = source[offset];
+            int lo = source[offset++];
+            int hi = source[offset];
 
-			return (hiIdx << 8) + loIdx;
+			return (hi << 8) + lo;
 		}
 
         public static int byteArrayToInt(byte[] source, int offset)

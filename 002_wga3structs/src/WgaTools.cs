@@ -194,7 +194,7 @@ namespace wga3.structs
 
         public static DateTime convertWGA3DateToDate(int days_since_2000_01_01)
 		{
-			DateTime result = new DateTime(2000, 1, 1);
+			DateTime result = BASE_TIME_2000_01_01;
 			result = result.AddDays(days_since_2000_01_01);
 			return result;
         }
@@ -342,14 +342,14 @@ namespace wga3.structs
 			int rawlen=raw.Length;
 			if (rawlen==32)
 				return raw;
-			StringBuilder rbisb=new StringBuilder();
+			StringBuilder sb=new StringBuilder();
 			while (rawlen<32)
 			{
-				rbisb.Append('0');
+				sb.Append('0');
 				rawlen++;
 			}
-			rbisb.Append(raw);
-			return rbisb.ToString();
+			sb.Append(raw);
+			return sb.ToString();
 
 		}
 
@@ -499,7 +499,7 @@ namespace wga3.structs
 				sb.Append(')');
 				throw new WgaException(WgaException.ERR_INVALID_DATA_LENGTH, sb.ToString());
 			}
-			int pc_err=(int)WgaBinaryTools_HiByteFirst.byteArrayToWord(data, 0);
+			int pc_err=WgaBinaryTools_HiByteFirst.byteArrayToWord(data, 0);
 			if (pc_err!=0)
 			{
 				throw WgaException.createForPcCommError(context, pc_err);
