@@ -57,7 +57,7 @@ namespace win32tools.parameter
 			// newSize is rejected before any memory is allocated.
 			if ((values!=null)
 				&& (values.Length>newSize)
-				) throw new WinException(-1100);
+				) throw new WinException(WinException.ERR_ParamSize);
 
 			P_Byte me=new P_Byte();
 			me.allocMemory(newSize);
@@ -142,7 +142,7 @@ namespace win32tools.parameter
 
 			// A shorter array overwrites only the leading bytes and leaves the rest of the buffer
 			// as it was.
-			if (values.Length>size) throw new WinException(-1100);
+			if (values.Length>size) throw new WinException(WinException.ERR_ParamSize);
 
 			Win32Base.doPokeBytes(adr,0,values,0,(uint)values.Length);
 		}
@@ -169,7 +169,7 @@ namespace win32tools.parameter
 		{
 			checkNullPointer(structureName);
 
-			if ((element<0) || (element>=size)) throw new WinException(-1104);
+			if ((element<0) || (element>=size)) throw new WinException(WinException.ERR_IndexOutOfRange);
 
 			return Win32Base.doPeekByte(adr,element);
 		}
@@ -182,7 +182,7 @@ namespace win32tools.parameter
 		{
 			checkNullPointer(structureName);
 
-			if ((element<0) || (element>=size)) throw new WinException(-1104);
+			if ((element<0) || (element>=size)) throw new WinException(WinException.ERR_IndexOutOfRange);
 
 			Win32Base.doPokeByte(adr,element,value);
 		}
@@ -195,7 +195,7 @@ namespace win32tools.parameter
 		{
 			checkNullPointer(structureName);
 
-			if ((element<0) || (element>=size)) throw new WinException(-1104);
+			if ((element<0) || (element>=size)) throw new WinException(WinException.ERR_IndexOutOfRange);
 
 			byte value=Win32Base.doPeekByte(adr,element);
 
@@ -211,7 +211,7 @@ namespace win32tools.parameter
 		{
 			checkNullPointer(structureName);
 
-			if ((element<0) || (element>=size)) throw new WinException(-1104);
+			if ((element<0) || (element>=size)) throw new WinException(WinException.ERR_IndexOutOfRange);
 
 			if (value)
 			{
@@ -233,7 +233,7 @@ namespace win32tools.parameter
 
 			// A word covers two bytes, so the last valid start is size-2; with size 4, elements 0
 			// to 2 pass.
-			if ((element<0) || (element>=size-1)) throw new WinException(-1104);
+			if ((element<0) || (element>=size-1)) throw new WinException(WinException.ERR_IndexOutOfRange);
 
 			ushort value=Win32Base.doPeekWord(adr,element);
 
@@ -249,7 +249,7 @@ namespace win32tools.parameter
 		{
 			checkNullPointer(structureName);
 
-			if ((element<0) || (element>=size-1)) throw new WinException(-1104);
+			if ((element<0) || (element>=size-1)) throw new WinException(WinException.ERR_IndexOutOfRange);
 
 			if (value)
 			{
@@ -270,7 +270,7 @@ namespace win32tools.parameter
 			checkNullPointer(structureName);
 
 			// With size 4, start offsets 0 to 2 pass, and 2+2 bytes ends exactly at the buffer end.
-			if ((element<0) || (element>=size-1)) throw new WinException(-1104);
+			if ((element<0) || (element>=size-1)) throw new WinException(WinException.ERR_IndexOutOfRange);
 
 			return Win32Base.doPeekWord(adr,element);
 		}
@@ -283,7 +283,7 @@ namespace win32tools.parameter
 		{
 			checkNullPointer(structureName);
 
-			if ((element<0) || (element>=size-1)) throw new WinException(-1104);
+			if ((element<0) || (element>=size-1)) throw new WinException(WinException.ERR_IndexOutOfRange);
 
 			Win32Base.doPokeWord(adr,element,value);
 		}
@@ -298,7 +298,7 @@ namespace win32tools.parameter
 
 			// With size 8, start offsets 0 to 4 pass, and 4+4 bytes ends exactly at the buffer
 			// end.
-			if ((element<0) || (element>=size-3)) throw new WinException(-1104);
+			if ((element<0) || (element>=size-3)) throw new WinException(WinException.ERR_IndexOutOfRange);
 
 			return Win32Base.doPeekInteger(adr,element);
 		}
@@ -311,7 +311,7 @@ namespace win32tools.parameter
 		{
 			checkNullPointer(structureName);
 
-			if ((element<0) || (element>=size-3)) throw new WinException(-1104);
+			if ((element<0) || (element>=size-3)) throw new WinException(WinException.ERR_IndexOutOfRange);
 
 			Win32Base.doPokeInteger(adr,element,value);
 		}
@@ -325,7 +325,7 @@ namespace win32tools.parameter
 		{
 			checkNullPointer(structureName);
 
-			if ((element<0) || (element>=size)) throw new WinException(-1104);
+			if ((element<0) || (element>=size)) throw new WinException(WinException.ERR_IndexOutOfRange);
 
 			// The read is limited to the bytes left after element, so a string without a
 			// terminator stops at the buffer end.
@@ -344,7 +344,7 @@ namespace win32tools.parameter
 			// The text plus its null byte must end at or before size: with size 10 and text
 			// "abc", element 0 to 6 pass. Text.Length counts characters, which may not equal the
 			// ANSI byte count.
-			if ((element<0) || (element>size-text.Length-1)) throw new WinException(-1104);
+			if ((element<0) || (element>size-text.Length-1)) throw new WinException(WinException.ERR_IndexOutOfRange);
 
 			Win32Base.doPokeStringAnsi(adr,element,text,true);
 		}
@@ -359,10 +359,10 @@ namespace win32tools.parameter
 		{
 			checkNullPointer(structureName);
 
-			if ((element<0) || (element>=size)) throw new WinException(-1104);
+			if ((element<0) || (element>=size)) throw new WinException(WinException.ERR_IndexOutOfRange);
 			// The start and the last byte must both lie inside the buffer: with size 10, element 8
 			// and count 2 pass, but count 3 fails.
-			if (element+count-1>=size) throw new WinException(-1104);
+			if (element+count-1>=size) throw new WinException(WinException.ERR_IndexOutOfRange);
 
 			byte[] result=new byte[count];
 

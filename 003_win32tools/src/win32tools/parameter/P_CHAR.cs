@@ -57,7 +57,7 @@ namespace win32tools.parameter
 			// offset 0 below.
 			if ((values!=null)
 				&& (values.Length>elementCount)
-				) throw new WinException(-1100);
+				) throw new WinException(WinException.ERR_ParamSize);
 
 			P_CHAR me=new P_CHAR();
 			me.allocMemory(elementCount);
@@ -82,7 +82,7 @@ namespace win32tools.parameter
 		/// <returns>Das neue P_CHAR-Objekt</returns>
 		public static P_CHAR create(string data)
 		{
-			if (data==null) throw new WinException(-1103);
+			if (data==null) throw new WinException(WinException.ERR_NullPointer);
 
 			P_CHAR me=new P_CHAR();
 			// One byte more than the characters, for the terminator written by
@@ -102,12 +102,12 @@ namespace win32tools.parameter
 		/// <returns>Das neue P_CHAR-Objekt</returns>
 		public static P_CHAR create(string data,uint elementCount)
 		{
-			if (data==null) throw new WinException(-1103);
+			if (data==null) throw new WinException(WinException.ERR_NullPointer);
 
 			int sourceSize=data.Length;
 			// elementCount is unsigned, so data.Length is compared as a long; the text needs one
 			// element more for its terminator, so elementCount 0 takes no text at all.
-			if (sourceSize>=elementCount) throw new WinException(-1100);
+			if (sourceSize>=elementCount) throw new WinException(WinException.ERR_ParamSize);
 
 			P_CHAR me=new P_CHAR();
 			me.allocMemory(elementCount);
@@ -183,7 +183,7 @@ namespace win32tools.parameter
 			checkNullPointer(structureName);
 
 			// Leaves room for the terminator: with size 5, at most 4 characters are accepted.
-			if (data.Length>size-1) throw new WinException(-1100);
+			if (data.Length>size-1) throw new WinException(WinException.ERR_ParamSize);
 
 			Win32Base.doPokeStringAnsi(adr,0,data,true);
 		}
@@ -199,7 +199,7 @@ namespace win32tools.parameter
 
 			// Bytes are copied as given with no terminator added; the caller must include one if
 			// the buffer is to be read as text.
-			if (data.Length>size) throw new WinException(-1100);
+			if (data.Length>size) throw new WinException(WinException.ERR_ParamSize);
 
 			Win32Base.doPokeBytes(adr,0,data,0,(uint)data.Length);
 		}
@@ -240,7 +240,7 @@ namespace win32tools.parameter
 		{
 			checkNullPointer(structureName);
 
-			if ((element<0) || (element>=size)) throw new WinException(-1104);
+			if ((element<0) || (element>=size)) throw new WinException(WinException.ERR_IndexOutOfRange);
 
 			return Win32Base.doPeekByte(adr,element);
 		}
@@ -253,7 +253,7 @@ namespace win32tools.parameter
 		{
 			checkNullPointer(structureName);
 
-			if ((element<0) || (element>=size)) throw new WinException(-1104);
+			if ((element<0) || (element>=size)) throw new WinException(WinException.ERR_IndexOutOfRange);
 
 			Win32Base.doPokeByte(adr,element,value);
 		}

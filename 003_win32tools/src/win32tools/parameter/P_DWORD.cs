@@ -52,7 +52,7 @@ namespace win32tools.parameter
 			// slots are not written.
 			if ((values!=null)
 				&& (values.Length>newSize)
-				) throw new WinException(-1100);
+				) throw new WinException(WinException.ERR_ParamSize);
 
 			P_DWORD me=new P_DWORD();
 			// Element count is converted to bytes: newSize 3 allocates 12 bytes.
@@ -137,7 +137,7 @@ namespace win32tools.parameter
 		{
 			// Unlike the P_Byte accessors, no checkNullPointer guards this and the other accessors
 			// of this class.
-			if (values.Length>size/4) throw new WinException(-1100);
+			if (values.Length>size/4) throw new WinException(WinException.ERR_ParamSize);
 
 			int adr=0;
 			for (int i=0; i<values.Length; ++i)
@@ -171,7 +171,7 @@ namespace win32tools.parameter
 		/// <returns>Der Wert der Membervariablen.</returns>
 		public int getElement(int element)
 		{
-			if ((element<0) || (element>=size/4)) throw new WinException(-1104);
+			if ((element<0) || (element>=size/4)) throw new WinException(WinException.ERR_IndexOutOfRange);
 
 			// Element index times 4 gives the byte offset: element 2 reads offsets 8 to 11.
 			return Win32Base.doPeekInteger(adr,element*4);
@@ -183,7 +183,7 @@ namespace win32tools.parameter
 		/// <param name="value">Der neue Wert der Membervariablen.</param>
 		public void setElement(int element,int value)
 		{
-			if ((element<0) || (element>=size/4)) throw new WinException(-1104);
+			if ((element<0) || (element>=size/4)) throw new WinException(WinException.ERR_IndexOutOfRange);
 
 			Win32Base.doPokeInteger(adr,element*4,value);
 		}

@@ -78,62 +78,62 @@ namespace win32tools.parameter
 		{
 			// Accepts only the braced form, 38 characters: {XXXXXXXX-XXXX-XXXX-XXXX-XXXXXXXXXXXX}.
 			bool b=(value.Length==38);
-			if (!b) throw new WinException(-1100);
+			if (!b) throw new WinException(WinException.ERR_ParamSize);
 
 			char[] chars=value.ToCharArray();
 
 			b=(chars[0]=='{');
-			if (!b) throw new WinException(-1101);
+			if (!b) throw new WinException(WinException.ERR_ParamValue);
 
 			string hex=value.Substring(1,8);
 			// Every group is checked with isHexDigits before Convert.ToUInt32, so Convert is only
 			// ever passed hex digits.
 			b=Win32Base.isHexDigits(hex);
-			if (!b) throw new WinException(-1101);
+			if (!b) throw new WinException(WinException.ERR_ParamValue);
 			uint d1=System.Convert.ToUInt32(hex,16);
 
 			b=(chars[9]=='-');
-			if (!b) throw new WinException(-1101);
+			if (!b) throw new WinException(WinException.ERR_ParamValue);
 			hex=value.Substring(10,4);
 			b=Win32Base.isHexDigits(hex);
-			if (!b) throw new WinException(-1101);
+			if (!b) throw new WinException(WinException.ERR_ParamValue);
 			ushort d2=System.Convert.ToUInt16(hex,16);
 
 			b=(chars[14]=='-');
-			if (!b) throw new WinException(-1101);
+			if (!b) throw new WinException(WinException.ERR_ParamValue);
 			hex=value.Substring(15,4);
 			b=Win32Base.isHexDigits(hex);
-			if (!b) throw new WinException(-1101);
+			if (!b) throw new WinException(WinException.ERR_ParamValue);
 			ushort d3=System.Convert.ToUInt16(hex,16);
 
 			b=(chars[19]=='-');
-			if (!b) throw new WinException(-1101);
+			if (!b) throw new WinException(WinException.ERR_ParamValue);
 			// The first two d4 bytes come from the fourth group; the remaining six come from the
 			// last group.
 			byte[] d4=new byte[8];
 			hex=value.Substring(20,2);
 			b=Win32Base.isHexDigits(hex);
-			if (!b) throw new WinException(-1101);
+			if (!b) throw new WinException(WinException.ERR_ParamValue);
 			d4[0]=(byte)System.Convert.ToUInt32(hex,16);
 			hex=value.Substring(22,2);
 			b=Win32Base.isHexDigits(hex);
-			if (!b) throw new WinException(-1101);
+			if (!b) throw new WinException(WinException.ERR_ParamValue);
 			d4[1]=(byte)System.Convert.ToUInt32(hex,16);
 
 			b=(chars[24]=='-');
-			if (!b) throw new WinException(-1101);
+			if (!b) throw new WinException(WinException.ERR_ParamValue);
 			int ptr=25;
 			for (int i=2; i<8; ++i)
 			{
 				hex=value.Substring(ptr,2);
 				b=Win32Base.isHexDigits(hex);
-				if (!b) throw new WinException(-1101);
+				if (!b) throw new WinException(WinException.ERR_ParamValue);
 				d4[i]=(byte)System.Convert.ToUInt32(hex,16);
 				ptr+=2;
 			}
 
 			b=(chars[37]=='}');
-			if (!b) throw new WinException(-1101);
+			if (!b) throw new WinException(WinException.ERR_ParamValue);
 			
 			// Memory is written only after the whole string has parsed, so a malformed value
 			// leaves the existing GUID unchanged.
@@ -148,7 +148,7 @@ namespace win32tools.parameter
 		{
 			// d4 must be exactly 8 bytes; the check comes before the first write, so a bad length
 			// changes nothing in memory.
-			if (d4.Length!=8) throw new WinException(-1100);
+			if (d4.Length!=8) throw new WinException(WinException.ERR_ParamSize);
 
 			Win32Base.doPokeDWORD(adr,0,d1);
 			Win32Base.doPokeWord(adr,4,d2);
@@ -268,7 +268,7 @@ namespace win32tools.parameter
 		/// <param name="value">Der neue Wert der Membervariablen.</param>
 		public void set_D4(byte[] value)
 		{
-			if (value.Length!=8) throw new WinException(-1100);
+			if (value.Length!=8) throw new WinException(WinException.ERR_ParamSize);
 			Win32Base.doPokeBytes(adr,8,value,0,8);
 		}
 

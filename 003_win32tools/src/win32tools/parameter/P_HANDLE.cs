@@ -51,7 +51,7 @@ namespace win32tools.parameter
 			// slots unwritten.
 			if ((values!=null)
 				&& (values.Length>newSize)
-				) throw new WinException(-1100);
+				) throw new WinException(WinException.ERR_ParamSize);
 
 			P_HANDLE me=new P_HANDLE();
 			// Handle count is converted to bytes: newSize 2 allocates 8 bytes.
@@ -135,7 +135,7 @@ namespace win32tools.parameter
 		{
 			// No checkNullPointer guards this accessor, and none guards the other accessors of
 			// this class.
-			if (values.Length>size/4) throw new WinException(-1100);
+			if (values.Length>size/4) throw new WinException(WinException.ERR_ParamSize);
 
 			int adr=0;
 			for (int i=0; i<values.Length; ++i)
@@ -167,7 +167,7 @@ namespace win32tools.parameter
 		/// <returns>Der Wert der Membervariablen.</returns>
 		public int getElement(int element)
 		{
-			if ((element<0) || (element>=size/4)) throw new WinException(-1104);
+			if ((element<0) || (element>=size/4)) throw new WinException(WinException.ERR_IndexOutOfRange);
 
 			// Handle index times 4 gives the byte offset.
 			return Win32Base.doPeekInteger(adr,element*4);
@@ -179,7 +179,7 @@ namespace win32tools.parameter
 		/// <param name="value">Der neue Wert der Membervariablen.</param>
 		public void setElement(int element,int value)
 		{
-			if ((element<0) || (element>=size/4)) throw new WinException(-1104);
+			if ((element<0) || (element>=size/4)) throw new WinException(WinException.ERR_IndexOutOfRange);
 
 			Win32Base.doPokeInteger(adr,element*4,value);
 		}
