@@ -91,9 +91,8 @@ namespace logger
             }
             else
             {
-                char[] cha_s = s.ToCharArray();
                 sb.Append('"');
-                foreach (char ch in cha_s)
+                foreach (char ch in s)
                 {
                     switch (ch)
                     {
@@ -114,7 +113,7 @@ namespace logger
                             {
                                 sb.Append('\\');
                                 sb.Append('u');
-                                sb.Append(LogSerializerTools.formatHex4((int)ch));
+                                sb.Append(LogSerializerTools.formatHex4(ch));
                             }
 
                             break;
@@ -178,7 +177,7 @@ namespace logger
                 {
                     sb.Append(' ');
                 }
-                sb.Append(LogSerializerTools.formatHex2((int)(b & 0xFF)));
+                sb.Append(LogSerializerTools.formatHex2(b & 0xFF));
             }
             return sb.ToString();
         }
@@ -196,7 +195,7 @@ namespace logger
             StringBuilder sb = new StringBuilder();
             foreach (byte b in data)
             {
-                int val = (int)(b & 0xFF);
+                int val = b & 0xFF;
                 char c = (char)val;
                 if ((val >= 32) && (val <= 35))
                 {

@@ -96,7 +96,7 @@ public class TelriNoLogger
 		TelriNoLogWriter current_writer = writer;
 
 		if (current_writer != null)
-			return (current_writer).getTargetFile();
+			return current_writer.getTargetFile();
 		return null;
 	}
 	
@@ -2284,17 +2284,14 @@ public class TelriNoLogger
 	{
 		// The trace is taken here, so this method's own frame and those of its callers are at the
 		// top of it.
-		System.Diagnostics.StackTrace sti =
+		System.Diagnostics.StackTrace trace =
 			new System.Diagnostics.StackTrace();
 			
 		// The skip count passed on is one more than requested, to cover this method's own frame;
 		// logStackTrace asks for 2, so 3 is passed. checked makes an int.MaxValue request throw
 		// OverflowException instead of wrapping to a negative count.
-		StackTraceInfo sti2 =
-			new StackTraceInfo(sti.ToString(),
+		return new StackTraceInfo(trace.ToString(),
 			checked(skip_items + 1));
-
-		return sti2;
 	}
 	
     /// <summary>

@@ -55,11 +55,11 @@ namespace win32tools
 		{
 			// Address and size are cleared before the free, so a second call finds a zero pointer
 			// and frees nothing.
-			var test = adr;
+			var oldAdr = adr;
 			adr = IntPtr.Zero;
 			size = 0;
 			if (memoryType == MEMTYPE.OwnHeap) {
-				Marshal.FreeHGlobal(test);
+				Marshal.FreeHGlobal(oldAdr);
 			}
 		}
 

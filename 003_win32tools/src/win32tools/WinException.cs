@@ -40,23 +40,23 @@ namespace win32tools{
 		/// it returns an empty string, so getMessage then shows the code alone.
 		/// </summary>
 		private string getWindowsMessage(UInt32 win32ErrorCode) {
-			string Powrotmi = "";
+			string result = "";
 			try {
-				DWORD x = DWORD.create(Win32_Consts.FORMAT_MESSAGE_IGNORE_INSERTS | Win32_Consts.FORMAT_MESSAGE_FROM_SYSTEM);
-				DWORD y = DWORD.create(win32ErrorCode);
-				DWORD z = DWORD.get0();
-				P_WCHAR p1 = P_WCHAR.create(1024u, (char[])null);
-				DWORD p2 = DWORD.create(1024);
-				DWORD res = Win32_Kernel32.formatMessage(x, (POINTER)null, y, z, p1, p2, (POINTER)null);
+				DWORD flags = DWORD.create(Win32_Consts.FORMAT_MESSAGE_IGNORE_INSERTS | Win32_Consts.FORMAT_MESSAGE_FROM_SYSTEM);
+				DWORD messageId = DWORD.create(win32ErrorCode);
+				DWORD languageId = DWORD.get0();
+				P_WCHAR buffer = P_WCHAR.create(1024u, null);
+				DWORD bufferSize = DWORD.create(1024);
+				DWORD res = Win32_Kernel32.formatMessage(flags, null, messageId, languageId, buffer, bufferSize, null);
 				// A zero result means no text was produced, and the buffer is then ignored.
 				if(res.getValue() != 0){
-					Powrotmi = p1.getValue_String();
+					result = buffer.getValue_String();
 				}
 			} catch(Exception e) {
 				System.Console.Error.WriteLine(e.StackTrace);
 			}
 			// Trimming removes the line break at the end of system message texts.
-			return Powrotmi.Trim();
+			return result.Trim();
 		}
 		public string getMessage() {
 			if(exceptionType == EXTYPE.WinCall) {

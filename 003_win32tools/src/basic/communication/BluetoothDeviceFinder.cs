@@ -279,10 +279,6 @@ namespace basic.communication
                         if (!result_next.getValue()) {
 
                             int error_code = result_next.getLastError();
-                            PARAMTYPE param_type_nr = result_next.getParamType();
-                            uint param_value_nr = result_next.getParamValue();
-                            IntPtr param_struct_ptr = result_next.getStructurePointer();
-                            uint param_struct_size = result_next.getStructureSize();
 
                             // Error 259 marks the normal end of the list.
                             if (error_code != 259) { // if not NO_MORE_ITEMS

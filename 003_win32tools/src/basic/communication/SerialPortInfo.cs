@@ -170,7 +170,7 @@ namespace basic.communication {
 
             try {
 
-                ConstructorInfo cons = this.driver.GetConstructor(new Type[0] { });
+                ConstructorInfo cons = this.driver.GetConstructor(new Type[0]);
                 SerialCommunicationDriver result_driver = (SerialCommunicationDriver) cons.Invoke(new object[0]);
 
                 if (this.debugLoggingOn != null) {
@@ -215,7 +215,7 @@ namespace basic.communication {
                 sb.Append(data.Length);
                 sb.Append("\n");
 
-                for (int i = 0; i < data.Length; i = checked(i + 1)) {
+                for (int i = 0; i < data.Length; i++) {
                     sb.Append("DATA_ELEMENT:");
                     sb.Append(SerialPortInfo.convertToXMLString(data[i]));
                     sb.Append("\n");
@@ -316,14 +316,14 @@ namespace basic.communication {
                             if ("0123456789".IndexOf(inputChars[i + 2]) != -1) {
                                 outString.Append("&#");
                                 int j;
-                                for (j = 2; ; j = checked(j + 1)) {
-                                    char c = inputChars[checked(i + j)];
+                                for (j = 2; ; j++) {
+                                    char c = inputChars[i + j];
                                     outString.Append(c);
                                     if (c == ';') {
                                         break;
                                     }
                                 }
-                                i = checked(i + j);
+                                i += j;
                                 continue;
                             }
                         }
@@ -331,15 +331,15 @@ namespace basic.communication {
                 }
 
                 if ((ch >= '0' && ch <= '9')) {
-                    outString.Append((char)ch);
+                    outString.Append(ch);
                     continue;
                 }
                 if (ch >= 'A' && ch <= 'Z') {
-                    outString.Append((char)ch);
+                    outString.Append(ch);
                     continue;
                 }
                 if (ch >= 'a' && ch <= 'z') {
-                    outString.Append((char)ch);
+                    outString.Append(ch);
                     continue;
                 }
 
