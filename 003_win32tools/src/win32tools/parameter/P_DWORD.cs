@@ -59,11 +59,11 @@ namespace win32tools.parameter
 			me.allocMemory(newSize*4);
 			if (values!=null)
 			{
-				int adr=0;
+				int ofs=0;
 				for (int i=0; i<values.Length; ++i)
 				{
-					Win32Base.doPokeInteger(me.adr,adr,values[i]);
-					adr+=4;
+					Win32Base.doPokeInteger(me.adr,ofs,values[i]);
+					ofs+=4;
 				}
 			}
 			return me;
@@ -139,11 +139,11 @@ namespace win32tools.parameter
 			// of this class.
 			if (values.Length>size/4) throw new WinException(WinException.ERR_ParamSize);
 
-			int adr=0;
+			int ofs=0;
 			for (int i=0; i<values.Length; ++i)
 			{
-				Win32Base.doPokeInteger(this.adr,adr,values[i]);
-				adr+=4;
+				Win32Base.doPokeInteger(this.adr,ofs,values[i]);
+				ofs+=4;
 			}
 		}
 
@@ -156,11 +156,11 @@ namespace win32tools.parameter
 			// size/4 truncates, so any trailing bytes that do not fill a whole element are never
 			// read.
 			int[] result=new int[size/4];
-			int adr=0;
+			int ofs=0;
 			for (int i=0; i<size/4; ++i)
 			{
-				result[i]=Win32Base.doPeekInteger(this.adr,adr);
-				adr+=4;
+				result[i]=Win32Base.doPeekInteger(this.adr,ofs);
+				ofs+=4;
 			}
 			return result;
 		}
